@@ -62,23 +62,8 @@ namespace NavisionIDE.Tools
 					nc.Y = int.Parse(fields[3].Trim());
 					nc.Width = int.Parse(fields[4].Trim());
 					nc.height = int.Parse(fields[5].Trim());
-					string control = fields[6];
-					if(control.Trim().StartsWith("Name="))
-					{
-						nc.Name = control.Trim().Split("=".ToCharArray())[1];
-					}
-					else if(control.TrimEnd('\r') != "")
-					{
-						string propertyLine = control.Trim("\n".ToCharArray()).Trim();
-						int iEqPos = propertyLine.IndexOf("=");
-						// A first-line remainder without '=' carries no property and is skipped.
-						if(iEqPos < 0)
-							continue;
-						string propName = propertyLine.Substring(0, iEqPos);
-						string propValue = propertyLine.Substring(iEqPos + 1).TrimEnd(";".ToCharArray()).TrimEnd("}".ToCharArray());
-						nc.Properties.Add(propName, propValue);
-					}
-					continue;
+					// The property after the position is read below like one on a later line.
+					block = blocks[i] = fields[6];
 				}
 				
 				// A Name= split keeps only the text between the first and second '=', so a name
@@ -103,7 +88,7 @@ namespace NavisionIDE.Tools
 				}
 				else
 				{
-					if(block.Trim().StartsWith("Menu="))
+					if(block.Trim().StartsWith("MenuItems="))
 					{
 						// ReadBlock advances i past the lines it consumed, so the loop resumes
 						// after the block.

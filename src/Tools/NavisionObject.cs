@@ -848,10 +848,7 @@ namespace NavisionIDE.Tools
                     }
                     else
                     {
-                        if (tableName.EndsWith(";"))
-                            tableName = tableName.TrimEnd(";".ToCharArray()[0]);
-                        else
-                            tableName = tableName.Split(" .".ToCharArray(), 2)[0];
+                        tableName = tableName.TrimEnd(";".ToCharArray()[0]).Split(" .".ToCharArray(), 2)[0];
                     }
 
                     NavisionSolution solution = this.belongsToSolution;
@@ -882,7 +879,7 @@ namespace NavisionIDE.Tools
                     }
                     else
                     {
-                        dependency.ObjectKey = objectFound.ObjectKey;
+                        dependency.ObjectKey = objectFound.ShortObjectKey;
                         dependency.DependsOnObject = objectFound;
                     }
                 }
@@ -918,10 +915,7 @@ namespace NavisionIDE.Tools
                     }
                     else
                     {
-                        if (tableName.EndsWith(";"))
-                            tableName = tableName.TrimEnd(";".ToCharArray()[0]);
-                        else
-                            tableName = tableName.Split(" .".ToCharArray(), 2)[0];
+                        tableName = tableName.TrimEnd(";".ToCharArray()[0]).Split(" .".ToCharArray(), 2)[0];
                     }
 
                     NavisionSolution solution = this.belongsToSolution;
@@ -947,7 +941,7 @@ namespace NavisionIDE.Tools
                     }
                     else
                     {
-                        dependency.ObjectKey = objectFound.ObjectKey;
+                        dependency.ObjectKey = objectFound.ShortObjectKey;
                         dependency.DependsOnObject = objectFound;
                     }
                 }
@@ -956,10 +950,10 @@ namespace NavisionIDE.Tools
                 {
                     isTableRelation = false;
 
-                    // Only a reference in the form TableID=Table<number>; is resolved by id. Any
-                    // other form falls back to a name lookup on the text between "=" and "}".
-                    Match match = Regex.Match(line, "TableID=Table[0-9]+[;]");
-                    string objectID = match.Value.Trim().Replace("TableID=Table", "").Replace(";", "");
+                    // Only a reference in the form TableNo=<number>; is resolved by id. Any other
+                    // form falls back to a name lookup on the text between "=" and "}".
+                    Match match = Regex.Match(line, "TableNo=[0-9]+[;]");
+                    string objectID = match.Value.Trim().Replace("TableNo=", "").Replace(";", "");
                     if (match.Success == true && int.TryParse(objectID, out tableNo))
                     {
                         string objectKey = "Table" + tableNo.ToString("000000000000");
@@ -1010,7 +1004,7 @@ namespace NavisionIDE.Tools
                         }
                         else
                         {
-                            dependency.ObjectKey = objectFound.ObjectKey;
+                            dependency.ObjectKey = objectFound.ShortObjectKey;
                             dependency.DependsOnObject = objectFound;
                         }
 
@@ -1073,7 +1067,7 @@ namespace NavisionIDE.Tools
                         }
                         else
                         {
-                            dependency.ObjectKey = objectFound.ObjectKey;
+                            dependency.ObjectKey = objectFound.ShortObjectKey;
                             dependency.DependsOnObject = objectFound;
                         }
 
@@ -1136,7 +1130,7 @@ namespace NavisionIDE.Tools
                         }
                         else
                         {
-                            dependency.ObjectKey = objectFound.ObjectKey;
+                            dependency.ObjectKey = objectFound.ShortObjectKey;
                             dependency.DependsOnObject = objectFound;
                         }
 
@@ -1177,28 +1171,30 @@ namespace NavisionIDE.Tools
                 {
                     isTableRelation = false;
 
-                    Match match = Regex.Match(line, "SourceTable=Table[0-9]+[;]");
-                    string objectID = match.Value.Trim().Replace("SourceTable=Table", "").Replace(";", "");
+                    // The value may be the element's last property, "SourceTable=Table50000 }",
+                    // so no ';' is required; as for DataItemTable, a line without a number is
+                    // skipped.
+                    Match match = Regex.Match(line, "SourceTable=Table[0-9]+");
+                    string objectID = match.Value.Trim().Replace("SourceTable=Table", "");
 
-                    // Unlike the other branches, the id here goes through Convert.ToInt32. A
-                    // SourceTable value that is not in the form Table<number>; throws
-                    // FormatException and stops the whole analysis.
-                    tableNo = Convert.ToInt32(objectID);
-                    string objectKey = "Table" + tableNo.ToString("000000000000");
-                    if (this.Dependencies.ContainsKey(objectKey) == false)
+                    if (int.TryParse(objectID, out tableNo))
                     {
-                        dependency = new ObjectDependency();
-                        dependency.ObjectKey = "Table" + tableNo.ToString();
-
-                        NavisionSolution solution = this.belongsToSolution;
-                        if (solution.Objects.ContainsKey(objectKey))
+                        string objectKey = "Table" + tableNo.ToString("000000000000");
+                        if (this.Dependencies.ContainsKey(objectKey) == false)
                         {
-                            dependency.DependsOnObject = solution.Objects[objectKey];
+                            dependency = new ObjectDependency();
+                            dependency.ObjectKey = "Table" + tableNo.ToString();
+
+                            NavisionSolution solution = this.belongsToSolution;
+                            if (solution.Objects.ContainsKey(objectKey))
+                            {
+                                dependency.DependsOnObject = solution.Objects[objectKey];
+                            }
                         }
-                    }
-                    else
-                    {
-                        dependency = this.Dependencies[objectKey];
+                        else
+                        {
+                            dependency = this.Dependencies[objectKey];
+                        }
                     }
                 }
 
@@ -1280,7 +1276,7 @@ namespace NavisionIDE.Tools
                     }
                     else
                     {
-                        dependency.ObjectKey = objectFound.ObjectKey;
+                        dependency.ObjectKey = objectFound.ShortObjectKey;
                         dependency.DependsOnObject = objectFound;
                     }
                 }
@@ -2526,7 +2522,7 @@ namespace NavisionIDE.Tools
                                 if (this.objectType == "Table")
                                 {
                                     navisionField.FieldId = Convert.ToInt32(numberStr);
-                                    navisionField.FieldType = fieldPars[3].Trim();
+                                    navisionField.FieldType = fieldPars[3].TrimEnd('}').Trim();
                                 }
                                 else
                                 {

@@ -87,8 +87,9 @@ namespace NavisionIDE.Tools
             set
             {
                 definition = value;
-                // Setting the definition appends to Locals without clearing, so assigning it twice
-                // adds duplicate keys and Dictionary.Add throws.
+                // Setting the definition appends to Parameters (or Locals for a trigger's Rec)
+                // without clearing, so assigning it twice adds duplicate keys and Dictionary.Add
+                // throws.
                 BuildParametersCollection();
             }
         }
@@ -139,7 +140,7 @@ namespace NavisionIDE.Tools
                     // then is cut at '@'. A parameter without '@' or ':' makes Substring throw.
                     string xx = item.Substring(0, item.IndexOf(':') - 1).Replace("VAR ", "");
                     xx = xx.Substring(0, xx.IndexOf('@'));
-                    Locals.Add(xx, item);
+                    Parameters.Add(xx, item);
                     
                 }
             }

@@ -10,16 +10,6 @@ namespace NavisionIDE.Tools
 {
 
     /// <summary>
-    /// Chooses how much of an object's text is parsed on load; Quick objects are parsed in full
-    /// before they are written back to disk.
-    /// </summary>
-    public enum ObjectLoadStatus
-    {
-        Quick,
-        Full
-    }
-
-    /// <summary>
     /// Persisted as the .navision project file; fields marked XmlIgnore (tree nodes, loaded
     /// objects, change flag) are rebuilt at run time and never stored.
     /// </summary>
@@ -539,7 +529,7 @@ namespace NavisionIDE.Tools
         /// Returns all object lines where textToFind was found
         /// </summary>
         /// <param name="textToFind"></param>
-        public void FindFreeText(string textToFind)
+        public SortedDictionary<string, ObjectDependency> FindFreeText(string textToFind)
         {
             // Earlier results are cleared, so only the latest search is kept.
             findResults.Clear();
@@ -551,7 +541,7 @@ namespace NavisionIDE.Tools
             {
                 nObj = this.Objects[key];
                 // Splitting on '\n' alone leaves any '\r' on the line, which does not affect
-                // Contains; the recorded index is zero-based.
+                // Contains; the recorded line number is one-based, as in the where-used list.
                 lines = nObj.ObjectText.Split("\n".ToCharArray());
                 for (int i = 0; i < lines.Length; i++)
                 {
@@ -570,10 +560,11 @@ namespace NavisionIDE.Tools
 
                         // Each matching line is added once per object, even if the text appears on
                         // it several times.
-                        od.WhereIsUsed.Add(i);
+                        od.WhereIsUsed.Add(i + 1);
                 }
                 }
             }
+            return findResults;
         }
 
 
@@ -707,16 +698,9 @@ namespace NavisionIDE.Tools
 
                     using (TextWriter tw2 = new StreamWriter(solutionFileName, false, Encoding.GetEncoding(this.textEncoding)))
                     {
-                        // A Quick-loaded object is parsed fully first so that Lines hold the whole
-                        // text being written.
-                        if (n.LoadStatus == ObjectLoadStatus.Quick)
-                        {
-                            n.ParseObjectText();
-                            n.LoadStatus = ObjectLoadStatus.Full; 
-                            n.AssignTreeNode(n.Node);
-                        }
-
-                        foreach (string line in n.Lines)
+                        // The object's current text is written, as renumbering and editing change
+                        // ObjectText.
+                        foreach (string line in n.ObjectText.Split('\n'))
                         {
                             // WriteLine adds its own line end, so the stored ending is trimmed to
                             // avoid blank lines.
@@ -788,9 +772,9 @@ namespace NavisionIDE.Tools
         /// <param name="obj"></param>
         public void RemoveObject(NavisionObject obj)
         {
-            // The file name is built from ObjectKey, while SaveFileSystem uses type plus ID; the
-            // file is deleted only when it exists.
-            string objectFileName = this.solutionFolder + "\\Objects\\" + obj.ObjectKey + ".txt";
+            // The file name is the one SaveFileSystem writes (type plus ID); the file is deleted
+            // only when it exists.
+            string objectFileName = this.solutionFolder + "\\Objects\\" + obj.ObjectType + obj.ObjectID + ".txt";
             if (File.Exists(objectFileName))
             {
                 File.Delete(objectFileName);
@@ -841,8 +825,8 @@ namespace NavisionIDE.Tools
         /// <param name="toSolution"></param>
         public void CopyObject(NavisionObject obj, NavisionSolution toSolution)
         {
-            string objectFileName = solutionFolder + "\\Objects\\" + obj.ObjectKey + ".txt";
-            string toObjectFileName = toSolution.solutionFolder + "\\Objects\\" + obj.ObjectKey + ".txt";
+            string objectFileName = solutionFolder + "\\Objects\\" + obj.ObjectType + obj.ObjectID + ".txt";
+            string toObjectFileName = toSolution.solutionFolder + "\\Objects\\" + obj.ObjectType + obj.ObjectID + ".txt";
 
             // copy file
             File.Copy(objectFileName, toObjectFileName);
@@ -872,8 +856,8 @@ namespace NavisionIDE.Tools
         /// <param name="toSolution"></param>
         public void MoveObject(NavisionObject obj, NavisionSolution toSolution)
         {
-            string objectFileName = solutionFolder + "\\Objects\\" + obj.ObjectKey + ".txt";
-            string toObjectFileName = toSolution.solutionFolder + "\\Objects\\" + obj.ObjectKey + ".txt";
+            string objectFileName = solutionFolder + "\\Objects\\" + obj.ObjectType + obj.ObjectID + ".txt";
+            string toObjectFileName = toSolution.solutionFolder + "\\Objects\\" + obj.ObjectType + obj.ObjectID + ".txt";
 
             // move/copy file
             File.Move(objectFileName, toObjectFileName);
@@ -921,9 +905,24 @@ namespace NavisionIDE.Tools
         }
 
 
+        /// <summary>
+        /// Copies the files of Backup\fromBackupName into Objects, replacing, and reloads the
+        /// solution's objects into its tree.
+        /// </summary>
         public void Restore(string fromBackupName)
-        { 
-            throw new NotImplementedException("Method 'Restore' not implemented yet.\nCopy files from 'Backup\\" + fromBackupName + "' to 'Object' manually and reload solution.");
+        {
+            DirectoryInfo backupDir = new DirectoryInfo(this.solutionFolder + "\\Backup\\" + fromBackupName);
+            foreach (FileInfo fi in backupDir.GetFiles())
+            {
+                fi.CopyTo(this.solutionFolder + "\\Objects\\" + fi.Name, true);
+            }
+
+            this.objects.Clear();
+            foreach (TreeNode groupNode in solutionTree.Nodes)
+            {
+                groupNode.Nodes.Clear();
+            }
+            LoadSolutionObjects(this.loadType == ObjectLoadStatus.Quick);
         }
 
         public void FindTextInSolution()
@@ -1002,6 +1001,12 @@ namespace NavisionIDE.Tools
             }
 
             // 4
+            string objectFileName = this.solutionFolder + "\\Objects\\" + obj.ObjectType + obj.ObjectID + ".txt";
+            if (File.Exists(objectFileName))
+            {
+                File.Delete(objectFileName);
+            }
+
             string [] theLines = obj.ObjectText.Split("\n".ToCharArray());
             // Only the first line, the object header, has its id replaced.
             string theLine = theLines[0];
@@ -1023,10 +1028,7 @@ namespace NavisionIDE.Tools
 
 
             // 5 text, update, refresh
-            if (obj.Node != null)
-            {
-                obj.Node.Text = String.Format("{0} ({1})", obj.ObjectName, obj.ObjectID); 
-            }
+            obj.HasChanges = true;
 
 
             // The old key is dropped and the object stored again under the key built from the new

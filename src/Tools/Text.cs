@@ -218,7 +218,7 @@ namespace NavisionIDE.Tools
 
         /// <summary>
         /// Array form of the code reader: fills obj.Methods, obj.Globals and obj.Documentation and
-        /// returns the collected text without line breaks between lines.
+        /// returns the variable, procedure and documentation lines it read, each ending in '\n'.
         /// </summary>
         public static string ReadCodeBlock(string[] lines, int startLineNo, string blockStartText, string blockEndText, bool wholeWord, out int lastLineNo, NavisionObject obj) {
             int blocksRead = -1;
@@ -232,17 +232,16 @@ namespace NavisionIDE.Tools
                 if (s != string.Empty) {
                     if (s.Trim().StartsWith("VAR") && !readingProcedures) {
                         readingVariables = true;
-                        sb.Append(s);
+                        sb.Append(s + "\n");
                     }
                     if (s.Trim().StartsWith("PROCEDURE") || s.Trim().StartsWith("LOCAL") || s.Trim().StartsWith("EVENT")) {
-                        sb.Append(s);
                         readingVariables = false;
                         readingProcedures = true;
                         currentProc = new NavisionProcedure(obj, s);
                         obj.Methods.Add(currentProc.Key, currentProc);
                         // ReadBlock sets currentLineNo to the procedure's last line, so the for
                         // loop continues after its END.
-                        currentProc.Definition = ReadBlock(lines, currentLineNo, new string[] { "BEGIN", "CASE" }, new string[] { "END", "END;" }, true, out currentLineNo);
+                        currentProc.Definition = ReadBlock(lines, currentLineNo, new string[] { "BEGIN", "CASE" }, new string[] { "END" }, true, out currentLineNo);
                         sb.Append(currentProc.Definition);
                         readingProcedures = false;
                     }
@@ -255,7 +254,7 @@ namespace NavisionIDE.Tools
                             // throws in Add.
                             obj.Globals.Add(key, s.Trim());
                         }
-                        sb.Append(s);
+                        sb.Append(s + "\n");
                     }
                     // A BEGIN outside procedures followed by a line ending in '{' marks the
                     // documentation block; reading lines+1 throws if BEGIN is the final line.

@@ -1,0 +1,213 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using NavisionIDE.Interpreters;
+using NavisionIDE.Tools;
+using Xunit;
+
+namespace NavisionIDE.Tests
+{
+    /// <summary>
+    /// The object engine on the sample exports in Data, through solutions on disk made, filled,
+    /// saved and reopened the way the main window does it.
+    /// </summary>
+    public class EngineTests : IDisposable
+    {
+        private readonly string root = Path.Combine(Path.GetTempPath(), "nide-engine-" + Guid.NewGuid().ToString("N"));
+
+        public EngineTests()
+        {
+            // Loading and the analyses draw their progress on, and reset the cursor of, the first
+            // open form.
+            if (Application.OpenForms.Count == 0)
+            {
+                new Form().Show();
+            }
+            Directory.CreateDirectory(root);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(root, true);
+        }
+
+        /// <summary>
+        /// Creates a solution, loads the data files into it as Load Object(s) does, and saves it.
+        /// </summary>
+        private NavisionSolution CreateSolution(string name, params string[] dataFiles)
+        {
+            NavisionSolution solution = NavisionSolution.CreateFileSystemSolution(root, name);
+            solution.SolutionTree = new TreeView();
+            solution.InitTreeNodes();
+            foreach (string dataFile in dataFiles)
+            {
+                string fileName = Path.Combine(Path.GetDirectoryName(new Uri(typeof(EngineTests).Assembly.CodeBase).LocalPath), "Data", dataFile);
+                foreach (NavisionObject no in NavisionObject.ReadObjectsA(fileName, Encoding.GetEncoding(solution.TextEncoding), false, true))
+                {
+                    solution.Objects.Add(no.ObjectKey, no);
+                    no.BelongsToSolution = solution;
+                    no.AssignTreeNode(solution);
+                    no.HasChanges = true;
+                }
+            }
+            solution.Save();
+            return solution;
+        }
+
+        /// <summary>
+        /// Opens the saved solution afresh, as Open Solution does.
+        /// </summary>
+        private static NavisionSolution Reopen(NavisionSolution solution)
+        {
+            NavisionSolution reopened = NavisionSolution.LoadSolution(solution.ProjectFileName);
+            reopened.SolutionTree = new TreeView();
+            reopened.InitTreeNodes();
+            reopened.LoadSolutionObjects(false);
+            return reopened;
+        }
+
+        private static bool ObjectFileExists(NavisionSolution solution, string fileName)
+        {
+            return File.Exists(solution.SolutionFolder + "\\Objects\\" + fileName);
+        }
+
+        [Fact]
+        public void DeleteCopyToAndMoveTo_WorkOnTheObjectFiles()
+        {
+            NavisionSolution source = CreateSolution("Source", "P1_nested_begin.txt", "P2_xmlport_sourcetable_last.txt", "P4_tablerelation.txt");
+            NavisionSolution target = CreateSolution("Target");
+
+            source.CopyObject("Codeunit000000050091", target);
+            source.MoveObject("XMLport000000050092", target);
+            source.RemoveObject("Table000000050094");
+
+            Assert.True(ObjectFileExists(source, "Codeunit50091.txt") && ObjectFileExists(target, "Codeunit50091.txt"));
+            Assert.True(!ObjectFileExists(source, "XMLport50092.txt") && ObjectFileExists(target, "XMLport50092.txt"));
+            Assert.Equal(new[] { "Codeunit000000050091" }, Reopen(source).Objects.Keys);
+            Assert.Equal(new[] { "Codeunit000000050091", "XMLport000000050092" }, target.Objects.Keys);
+        }
+
+        [Fact]
+        public void Renumber_SaveAndReopen_ShowTheObjectOnceUnderItsNewNumber()
+        {
+            NavisionSolution solution = CreateSolution("Renumber", "Table50000.txt", "Codeunit50001.txt");
+
+            solution.RenumberObject(solution.Objects["Table000000050000"], 50100);
+            Assert.Equal("*Sample Customer (Table50100)", solution.Objects["Table000000050100"].Node.Text);
+            solution.Save();
+
+            NavisionSolution reopened = Reopen(solution);
+            Assert.Equal(new[] { "Codeunit000000050001", "Table000000050100" }, reopened.Objects.Keys);
+            Assert.Contains("SampleCust@1000 : Record 50100;", reopened.Objects["Codeunit000000050001"].ObjectText);
+        }
+
+        [Fact]
+        public void WhereUsed_ListsTheTableNoCodeunitAndTheXmlportWhoseSourceTableEndsTheElement()
+        {
+            NavisionSolution solution = CreateSolution("WhereUsed", "Table50000.txt", "Codeunit50001.txt", "P2_xmlport_sourcetable_last.txt");
+            NavisionObject table = solution.Objects["Table000000050000"];
+
+            solution.FindObjectUsage(table);
+
+            // Line 12 of the codeunit is "TableNo=50000;", line 18 of the XMLport its SourceTable.
+            Assert.Contains(12, table.WhereIsUsed["Codeunit000000050001"].WhereIsUsed);
+            Assert.Equal(new[] { 18 }, table.WhereIsUsed["XMLport000000050092"].WhereIsUsed);
+        }
+
+        [Fact]
+        public void Dependencies_ListEachTableOnceAndWithoutItsWhereTail()
+        {
+            NavisionSolution solution = CreateSolution("Dependencies", "Combined50010-50012.txt", "P4_tablerelation.txt");
+            NavisionObject table = solution.Objects["Table000000050094"];
+
+            table.FindDependecies();
+
+            // Sample Setup is used by number (Record 50010) and by name (TableRelation="Sample Setup").
+            Assert.Equal(new[] { "Table \"Customer\"", "Table \"Item\"", "Table \"Vendor\"", "Table50010" }, table.Dependencies.Keys);
+        }
+
+        [Fact]
+        public void CodeSection_ProceduresListTheirParametersAndKeepWholeBodies_CodeViewReadsAsTheSource()
+        {
+            NavisionSolution solution = CreateSolution("Code", "Codeunit50001.txt", "P1_nested_begin.txt", "Combined50010-50012.txt");
+
+            TreeNode initNo = solution.Objects["Codeunit000000050001"].Node.Nodes.Cast<TreeNode>().First(n => n.Text == "Code").Nodes.Cast<TreeNode>().First(n => n.Text == "InitNo");
+            Assert.Equal(new[] { "VAR SampleCustomer@1000 : Record 50000", "NewNo@1001 : Code[20]" }, initNo.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            NavisionProcedure nested = solution.Objects["Codeunit000000050091"].Methods["Nested@1"];
+            Assert.EndsWith("      MESSAGE('procedure done');\n    END;\n", nested.Definition);
+
+            Assert.Equal(
+                "    VAR\n      Setup@1000 : Record 50010;\n      SampleCust@1001 : Record 50000;\n      SampleMgt@1002 : Codeunit 50001;\n" +
+                "    PROCEDURE BlockDefault@1();\n    BEGIN\n      Setup.GET;\n      IF SampleCust.GET(Setup.\"Default Customer No.\") THEN\n" +
+                "        SampleMgt.BlockCustomer(SampleCust);\n    END;\n",
+                solution.Objects["Codeunit000000050011"].CodeText);
+        }
+
+        [Fact]
+        public void FieldWithoutProperties_ShowsItsTypeWithoutTheClosingBrace()
+        {
+            NavisionSolution solution = CreateSolution("Fields", "P4_tablerelation.txt");
+
+            TreeNode fields = solution.Objects["Table000000050094"].Node.Nodes.Cast<TreeNode>().First(n => n.Text == "Fields");
+            Assert.Equal("Description (6, Text50)", fields.Nodes[5].Text);
+        }
+
+        [Fact]
+        public void PreviewObject_DrawsFormsWithPropertiesOnTheFirstControlLineAndMenuButtons()
+        {
+            NavisionSolution solution = CreateSolution("Preview", "P3_menubutton.txt", "P5_firstline_props.txt");
+
+            Assert.Equal(1, PreviewControlCount(solution.Objects["Form000000050093"]));
+            Assert.Equal(3, PreviewControlCount(solution.Objects["Form000000050096"]));
+        }
+
+        /// <summary>
+        /// Shows the modal preview, and closes it from a timer once it is up, counting its controls.
+        /// </summary>
+        private static int PreviewControlCount(NavisionObject form)
+        {
+            int count = -1;
+            Form main = Application.OpenForms[0];
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += (sender, e) =>
+                {
+                    Form preview = Application.OpenForms.Cast<Form>().Last();
+                    if (preview != main)
+                    {
+                        timer.Stop();
+                        count = preview.Controls.Count;
+                        preview.Close();
+                    }
+                };
+                timer.Start();
+                new NavisionFormInterpreter(form).Show();
+            }
+            return count;
+        }
+
+        [Fact]
+        public void Restore_BringsBackAnObjectDeletedAfterTheBackup()
+        {
+            NavisionSolution solution = CreateSolution("Restore", "P1_nested_begin.txt", "P4_tablerelation.txt");
+            // A backup as Backup makes it: the Objects files copied to Backup\<name>.
+            string backupFolder = solution.SolutionFolder + "\\Backup\\2009-06-15 12-00-00";
+            Directory.CreateDirectory(backupFolder);
+            foreach (string fileName in Directory.GetFiles(solution.SolutionFolder + "\\Objects"))
+            {
+                File.Copy(fileName, backupFolder + "\\" + Path.GetFileName(fileName));
+            }
+            solution.RemoveObject("Table000000050094");
+
+            solution.Restore("2009-06-15 12-00-00");
+
+            Assert.True(ObjectFileExists(solution, "Table50094.txt"));
+            Assert.Equal(new[] { "Codeunit000000050091", "Table000000050094" }, solution.Objects.Keys);
+            Assert.Equal(new[] { 1, 1 }, new[] { solution.TablesNode.Nodes.Count, solution.CodeunitsNode.Nodes.Count });
+        }
+    }
+}
