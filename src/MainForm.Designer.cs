@@ -479,6 +479,7 @@ namespace NavisionIDE
             this.sourceCode.DoubleClick += new System.EventHandler(this.diffList_DoubleClick);
             this.sourceCode.DragDrop += new System.Windows.Forms.DragEventHandler(this.sourceCode_DragDrop);
             this.sourceCode.DragOver += new System.Windows.Forms.DragEventHandler(this.sourceCode_DragOver);
+            this.sourceCode.RenderRow += this.CompareCode_RenderRow;
             // 
             // syntaxDocument2
             // 
@@ -559,6 +560,7 @@ namespace NavisionIDE
             this.destCode.WhitespaceColor = System.Drawing.SystemColors.ControlDark;
             this.destCode.DoubleClick += new System.EventHandler(this.diffList_DoubleClick);
             this.destCode.DragOver += new System.Windows.Forms.DragEventHandler(this.destCode_DragOver);
+            this.destCode.RenderRow += this.CompareCode_RenderRow;
             // 
             // syntaxDocument3
             // 
@@ -1100,6 +1102,7 @@ namespace NavisionIDE
             this.findTextInSolutionToolStripMenuItem.Name = "findTextInSolutionToolStripMenuItem";
             this.findTextInSolutionToolStripMenuItem.Size = new System.Drawing.Size(204, 22);
             this.findTextInSolutionToolStripMenuItem.Text = "Find text in solution";
+            this.findTextInSolutionToolStripMenuItem.Click += new System.EventHandler(this.findTextInSolutionToolStripMenuItem_Click);
             // 
             // helpToolStripMenuItem
             // 

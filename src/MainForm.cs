@@ -383,6 +383,8 @@ namespace NavisionIDE
                     {
                         ed.Document.Text = ((NavisionObject)node.Tag).ObjectText;
                         ed.ReadOnly = false;
+                        // The whole-object view edits the same text as the "Text" section.
+                        no.SelectedSection = "Text";
                     }
                     if (node.Tag is NavisionControl)
                         ed.Document.Text = ((NavisionControl)node.Tag).ControlText;
@@ -533,7 +535,6 @@ namespace NavisionIDE
                 this.objectContextMenuStrip.Tag = null;
                 if (e.Node.Tag is NavisionObject || e.Node.Tag is NavisionField || e.Node.Tag is NavisionProcedure)
                 {
-                    MenuManager.CloneMenuStrip(this.objectContextMenuStrip, cs);
                     this.solutionsTreeMenu.Tag = e.Node.Tag;
                     this.previewObjectToolStripMenuItem.Visible = false;
                     if (e.Node.Tag is NavisionObject && ((NavisionObject)e.Node.Tag).ObjectType == "Form")
@@ -557,6 +558,7 @@ namespace NavisionIDE
                         this.fieldsListToolStripMenuItem.Visible = false;
                     }
                     this.objectContextMenuStrip.Tag = e.Node.Tag;
+                    MenuManager.CloneMenuStrip(this.objectContextMenuStrip, cs);
                 }
             }
         }
@@ -1104,7 +1106,7 @@ namespace NavisionIDE
                         no.ControlsText = ed.Document.Text;
                         break;
                     case "Text":
-                        no.ControlsText = ed.Document.Text;
+                        no.ObjectText = ed.Document.Text;
                         break;
                 }
             }
@@ -2264,10 +2266,15 @@ namespace NavisionIDE
                                     {
                                         // With ImportAndReplace an existing object under the same
                                         // key is removed before the imported one is added. With
-                                        // any other action the existing object stays.
+                                        // any other action the existing object stays and the
+                                        // imported one is skipped.
                                         if (ipd.ImportAction == NavisionIDE.Dialogs.ObjectsImportAction.ImportAndReplace)
                                         {
                                             this.currentSolution.RemoveObject(no.ObjectKey);
+                                        }
+                                        else
+                                        {
+                                            continue;
                                         }
                                     }
                                     this.currentSolution.Objects.Add(no.ObjectKey, no);
@@ -2572,6 +2579,26 @@ namespace NavisionIDE
                 }
                 this.currentSolution.SolutionTree.SelectedNode = obj.Node;
             }
+        }
+
+        private void findTextInSolutionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string textToFind = Microsoft.VisualBasic.Interaction.InputBox("Text to find:", "Find text in solution", "", -1, -1);
+            if (textToFind == "")
+            {
+                return;
+            }
+            TabPageEx tpe = new TabPageEx();
+            tpe.Title = string.Format("Find \"{0}\"", textToFind);
+            tpe.NavisionSolution = this.currentSolution;
+            NavisionIDE.UserControls.ViewObjectUsageControl obuc =
+                new NavisionIDE.UserControls.ViewObjectUsageControl();
+            obuc.SetFindResults(this.currentSolution, textToFind, this.currentSolution.FindFreeText(textToFind));
+            obuc.SetSyntaxFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\Navision.syn");
+            obuc.Dock = DockStyle.Fill;
+            tpe.Controls.Add(obuc);
+            this.faTabStrip1.Items.Add(tpe);
+            this.faTabStrip1.SelectedItem = tpe;
         }
     }
 }

@@ -12,6 +12,9 @@ namespace NavisionIDE {
 	static class Program {
         [STAThread]
 		static void Main() {
+            startupTime = DateTime.Now;
+            Application.ThreadException += Application_ThreadException;
+            AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm());
@@ -68,8 +71,6 @@ namespace NavisionIDE {
 
                 string appUptime;
                 try {
-                    // startupTime is never assigned here, so unless it is set elsewhere it stays
-                    // DateTime.MinValue and the uptime comes out as the time since year 1.
                     appUptime = (DateTime.Now - startupTime).ToString();
                 }
                 catch (Exception ex2) {

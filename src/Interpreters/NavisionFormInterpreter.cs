@@ -134,8 +134,8 @@ namespace NavisionIDE.Interpreters
             foreach (NavisionControl ctrl in _object.UIControls.Values)
             {
                 // Reset per control so a ParentControl from an earlier control is not reused.
-                // parentNavisionControl is not reset and can carry over between controls.
                 parentControl = 0;
+                parentNavisionControl = null;
 
                 switch (ctrl.ControlType)
                 {

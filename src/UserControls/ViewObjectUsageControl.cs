@@ -27,6 +27,8 @@ namespace NavisionIDE.UserControls
         {
             this.navisionObject = navisionObject;
             depObjectSourceText.Document.Text = navisionObject.ObjectText;
+            // Loading the text fires TextChanged; only later user edits should enable saving.
+            btnSaveChanges.Enabled = false;
             vewDependencyPageCaption.Text = string.Format("Object usage for ({0} \"{1}\")", navisionObject.ObjectType, navisionObject.ObjectName);
         }
 
@@ -51,8 +53,21 @@ namespace NavisionIDE.UserControls
         /// </summary>
         public void SetWhereIsUsedList(SortedDictionary<string, ObjectDependency> details)
         {
+            SetWhereIsUsedList(navisionObject.BelongsToSolution, details);
+        }
+
+        /// <summary>
+        /// Lists the lines where a text was found in the solution, as where-used rows.
+        /// </summary>
+        public void SetFindResults(NavisionSolution solution, string textToFind, SortedDictionary<string, ObjectDependency> found)
+        {
+            vewDependencyPageCaption.Text = string.Format("Text \"{0}\" found in solution {1}", textToFind, solution.SolutionName);
+            SetWhereIsUsedList(solution, found);
+        }
+
+        private void SetWhereIsUsedList(NavisionSolution solution, SortedDictionary<string, ObjectDependency> details)
+        {
             ListViewItem item;
-            NavisionSolution solution = navisionObject.BelongsToSolution;
 
             foreach (ObjectDependency objDep in details.Values)
             {
