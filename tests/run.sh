@@ -5,4 +5,5 @@ cd "$(dirname "$0")/.."
 dotnet build tests/NavisionIDE.Tests -c Debug -v q -nologo
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" tests/NavisionIDE.Tests/bin/Debug/net48/NavisionIDE.Tests.dll -parallel none "$@"
+# A fresh home keeps the tests' saved settings and crash logs apart from the user's.
+HOME="$(mktemp -d)" xvfb-run -a mono "$runner" tests/NavisionIDE.Tests/bin/Debug/net48/NavisionIDE.Tests.dll -parallel none "$@"
