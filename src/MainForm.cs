@@ -2095,6 +2095,12 @@ namespace NavisionIDE
         /// </summary>
         void ShowObjectUsage(NavisionObject obj)
         {
+            // Parsing a quick-loaded object clears its usage list, so it comes before the search.
+            if (obj.LoadStatus == ObjectLoadStatus.Quick)
+            {
+                obj.ParseObjectText();
+                obj.AssignTreeNode(obj.Node);
+            }
             this.currentSolution.FindObjectUsage(obj, true);
             if (obj.WhereIsUsed.Count > 0)
             {
@@ -2103,11 +2109,6 @@ namespace NavisionIDE
                 tpe.NavisionSolution = obj.BelongsToSolution;
                 NavisionIDE.UserControls.ViewObjectUsageControl obuc =
                     new NavisionIDE.UserControls.ViewObjectUsageControl();
-                if (obj.LoadStatus == ObjectLoadStatus.Quick)
-                {
-                    obj.ParseObjectText();
-                    obj.AssignTreeNode(obj.Node);
-                }
                 obuc.SetNavisionObject(obj);
                 obuc.SetWhereIsUsedList(obj.WhereIsUsed);
                 obuc.SetSyntaxFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\Navision.syn");

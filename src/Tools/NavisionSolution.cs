@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace NavisionIDE.Tools
 {
@@ -42,11 +43,9 @@ namespace NavisionIDE.Tools
         {
             FindRecordRetrievals();
 
-            NavisionObject no;
-
             foreach (AnalyzerEntry ae in Result)
             {
-                no = FindNavisionTable(_object, ae.LineNo);
+                ae.BelongsToTable = FindNavisionTable(_object, ae.LineNo);
             }
         }
 
@@ -126,6 +125,12 @@ namespace NavisionIDE.Tools
             if (varPos != -1)
             {
                 string varText = Text.ReadBlock(sourceObject.Lines, varPos, "VAR", "BEGIN", true, out currPos);
+                // The variable is declared as "<name>@<id> : Record <table number>;".
+                Match declaration = Regex.Match(varText, "^\\s*" + Regex.Escape(tableData) + "@[0-9]+ : Record ([0-9]+);", RegexOptions.Multiline);
+                if (declaration.Success)
+                {
+                    sourceObject.BelongsToSolution.Objects.TryGetValue("Table" + int.Parse(declaration.Groups[1].Value).ToString("000000000000"), out no);
+                }
             }
 
             return no;
