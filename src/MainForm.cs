@@ -92,6 +92,8 @@ namespace NavisionIDE
         public MainForm()
         {
             InitializeComponent();
+            // Mono sizes the top tool strip panel for one row, which hides the menu under the toolbar.
+            this.toolStripContainer1.TopToolStripPanel.MinimumSize = new Size(0, appMenu.Height + toolStrip1.Height);
             sourceCode.Document.SyntaxFile = Path.GetDirectoryName(Application.ExecutablePath) + @"\Navision.syn";
             destCode.Document.SyntaxFile = Path.GetDirectoryName(Application.ExecutablePath) + @"\Navision.syn";
 
