@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using NavisionIDE.Interpreters;
 using NavisionIDE.Tools;
@@ -13,10 +12,8 @@ namespace NavisionIDE.Tests
     /// The object engine on the sample exports in Data, through solutions on disk made, filled,
     /// saved and reopened the way the main window does it.
     /// </summary>
-    public class EngineTests : IDisposable
+    public class EngineTests : MainWindowTest
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "nide-engine-" + Guid.NewGuid().ToString("N"));
-
         public EngineTests()
         {
             // Loading and the analyses draw their progress on, and reset the cursor of, the first
@@ -25,35 +22,6 @@ namespace NavisionIDE.Tests
             {
                 new Form().Show();
             }
-            Directory.CreateDirectory(root);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(root, true);
-        }
-
-        /// <summary>
-        /// Creates a solution, loads the data files into it as Load Object(s) does, and saves it.
-        /// </summary>
-        private NavisionSolution CreateSolution(string name, params string[] dataFiles)
-        {
-            NavisionSolution solution = NavisionSolution.CreateFileSystemSolution(root, name);
-            solution.SolutionTree = new TreeView();
-            solution.InitTreeNodes();
-            foreach (string dataFile in dataFiles)
-            {
-                string fileName = Path.Combine(Path.GetDirectoryName(new Uri(typeof(EngineTests).Assembly.CodeBase).LocalPath), "Data", dataFile);
-                foreach (NavisionObject no in NavisionObject.ReadObjectsA(fileName, Encoding.GetEncoding(solution.TextEncoding), false, true))
-                {
-                    solution.Objects.Add(no.ObjectKey, no);
-                    no.BelongsToSolution = solution;
-                    no.AssignTreeNode(solution);
-                    no.HasChanges = true;
-                }
-            }
-            solution.Save();
-            return solution;
         }
 
         /// <summary>
@@ -76,8 +44,8 @@ namespace NavisionIDE.Tests
         [Fact]
         public void DeleteCopyToAndMoveTo_WorkOnTheObjectFiles()
         {
-            NavisionSolution source = CreateSolution("Source", "P1_nested_begin.txt", "P2_xmlport_sourcetable_last.txt", "P4_tablerelation.txt");
-            NavisionSolution target = CreateSolution("Target");
+            NavisionSolution source = SolutionOnDisk("Source", true, "P1_nested_begin.txt", "P2_xmlport_sourcetable_last.txt", "P4_tablerelation.txt");
+            NavisionSolution target = SolutionOnDisk("Target", true);
 
             source.CopyObject("Codeunit000000050091", target);
             source.MoveObject("XMLport000000050092", target);
@@ -92,7 +60,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void Renumber_SaveAndReopen_ShowTheObjectOnceUnderItsNewNumber()
         {
-            NavisionSolution solution = CreateSolution("Renumber", "Table50000.txt", "Codeunit50001.txt");
+            NavisionSolution solution = SolutionOnDisk("Renumber", true, "Table50000.txt", "Codeunit50001.txt");
 
             solution.RenumberObject(solution.Objects["Table000000050000"], 50100);
             Assert.Equal("*Sample Customer (Table50100)", solution.Objects["Table000000050100"].Node.Text);
@@ -106,7 +74,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void WhereUsed_ListsTheTableNoCodeunitAndTheXmlportWhoseSourceTableEndsTheElement()
         {
-            NavisionSolution solution = CreateSolution("WhereUsed", "Table50000.txt", "Codeunit50001.txt", "P2_xmlport_sourcetable_last.txt");
+            NavisionSolution solution = SolutionOnDisk("WhereUsed", true, "Table50000.txt", "Codeunit50001.txt", "P2_xmlport_sourcetable_last.txt");
             NavisionObject table = solution.Objects["Table000000050000"];
 
             solution.FindObjectUsage(table);
@@ -119,7 +87,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void Dependencies_ListEachTableOnceAndWithoutItsWhereTail()
         {
-            NavisionSolution solution = CreateSolution("Dependencies", "Combined50010-50012.txt", "P4_tablerelation.txt");
+            NavisionSolution solution = SolutionOnDisk("Dependencies", true, "Combined50010-50012.txt", "P4_tablerelation.txt");
             NavisionObject table = solution.Objects["Table000000050094"];
 
             table.FindDependecies();
@@ -131,7 +99,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void CodeSection_ProceduresListTheirParametersAndKeepWholeBodies_CodeViewReadsAsTheSource()
         {
-            NavisionSolution solution = CreateSolution("Code", "Codeunit50001.txt", "P1_nested_begin.txt", "Combined50010-50012.txt");
+            NavisionSolution solution = SolutionOnDisk("Code", true, "Codeunit50001.txt", "P1_nested_begin.txt", "Combined50010-50012.txt");
 
             TreeNode initNo = solution.Objects["Codeunit000000050001"].Node.Nodes.Cast<TreeNode>().First(n => n.Text == "Code").Nodes.Cast<TreeNode>().First(n => n.Text == "InitNo");
             Assert.Equal(new[] { "VAR SampleCustomer@1000 : Record 50000", "NewNo@1001 : Code[20]" }, initNo.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -149,7 +117,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void FieldWithoutProperties_ShowsItsTypeWithoutTheClosingBrace()
         {
-            NavisionSolution solution = CreateSolution("Fields", "P4_tablerelation.txt");
+            NavisionSolution solution = SolutionOnDisk("Fields", true, "P4_tablerelation.txt");
 
             TreeNode fields = solution.Objects["Table000000050094"].Node.Nodes.Cast<TreeNode>().First(n => n.Text == "Fields");
             Assert.Equal("Description (6, Text50)", fields.Nodes[5].Text);
@@ -158,7 +126,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void PreviewObject_DrawsFormsWithPropertiesOnTheFirstControlLineAndMenuButtons()
         {
-            NavisionSolution solution = CreateSolution("Preview", "P3_menubutton.txt", "P5_firstline_props.txt");
+            NavisionSolution solution = SolutionOnDisk("Preview", true, "P3_menubutton.txt", "P5_firstline_props.txt");
 
             Assert.Equal(1, PreviewControlCount(solution.Objects["Form000000050093"]));
             Assert.Equal(3, PreviewControlCount(solution.Objects["Form000000050096"]));
@@ -193,7 +161,7 @@ namespace NavisionIDE.Tests
         [Fact]
         public void Restore_BringsBackAnObjectDeletedAfterTheBackup()
         {
-            NavisionSolution solution = CreateSolution("Restore", "P1_nested_begin.txt", "P4_tablerelation.txt");
+            NavisionSolution solution = SolutionOnDisk("Restore", true, "P1_nested_begin.txt", "P4_tablerelation.txt");
             // A backup as Backup makes it: the Objects files copied to Backup\<name>.
             string backupFolder = solution.SolutionFolder + "\\Backup\\2009-06-15 12-00-00";
             Directory.CreateDirectory(backupFolder);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NavisionIDE.Dialogs;
@@ -16,83 +15,28 @@ namespace NavisionIDE.Tests
     /// The solution jobs driven through the main window as a user runs them: its menus, toolbar,
     /// tree context menu and keys, with the dialogs they open answered.
     /// </summary>
-    public class SolutionJobsTests : IDisposable
+    public class SolutionJobsTests : MainWindowTest
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "nide-jobs-" + Guid.NewGuid().ToString("N"));
-        private readonly List<Form> forms = new List<Form>();
-
         public SolutionJobsTests()
         {
-            Directory.CreateDirectory(root);
             // The open dialog starts in the desktop folder and stops to complain when it is missing.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
 
-        public void Dispose()
-        {
-            foreach (Form form in forms)
-            {
-                form.Close();
-                form.Dispose();
-            }
-            Directory.Delete(root, true);
-        }
-
-        private MainForm ShowMainForm()
-        {
-            MainForm form = new MainForm();
-            forms.Add(form);
-            form.Show();
-            Ui.Pump();
-            return form;
-        }
-
-        private static string DataFile(string name)
-        {
-            return Path.Combine(Path.GetDirectoryName(new Uri(typeof(SolutionJobsTests).Assembly.CodeBase).LocalPath), "Data", name);
-        }
-
         /// <summary>
-        /// A saved solution on disk holding the objects of the data files, each in its own
-        /// Objects\&lt;Type&gt;&lt;ID&gt;.txt; returns its .navision file.
+        /// File > Open Solution, typing the path of the solution's .navision file into the open
+        /// dialog.
         /// </summary>
-        private string SolutionOnDisk(string name, params string[] dataFiles)
-        {
-            NavisionSolution solution = NavisionSolution.CreateFileSystemSolution(root, name);
-            solution.SolutionTree = new TreeView();
-            solution.InitTreeNodes();
-            foreach (string dataFile in dataFiles)
-            {
-                foreach (NavisionObject no in NavisionObject.ReadObjectsA(DataFile(dataFile), Encoding.GetEncoding(solution.TextEncoding), false, false))
-                {
-                    solution.Objects.Add(no.ObjectKey, no);
-                    no.BelongsToSolution = solution;
-                    no.AssignTreeNode(solution);
-                    no.HasChanges = true;
-                }
-            }
-            solution.Save();
-            return Path.Combine(root, name, name + ".navision");
-        }
-
-        /// <summary>
-        /// File > Open Solution, typing the file's path into the open dialog.
-        /// </summary>
-        private static NavisionSolution Open(MainForm form, string projectFile)
+        private static NavisionSolution Open(MainForm form, NavisionSolution onDisk)
         {
             OpenFileDialog dialog = (OpenFileDialog)Ui.Get(form, "openFileDialog2");
             Ui.OnNextForm(f => f.GetType().Name == "DialogForm", f =>
             {
-                ((ComboBox)Ui.Get(dialog, "fileNameComboBox")).Text = projectFile;
+                ((ComboBox)Ui.Get(dialog, "fileNameComboBox")).Text = onDisk.ProjectFileName;
                 ((Button)Ui.Get(dialog, "openSaveButton")).PerformClick();
             });
             MenuItem(form, "openSolutionToolStripMenuItem").PerformClick();
             return form.CurrentSolution;
-        }
-
-        private static ToolStripItem MenuItem(MainForm form, string field)
-        {
-            return (ToolStripItem)Ui.Get(form, field);
         }
 
         /// <summary>
@@ -226,14 +170,14 @@ namespace NavisionIDE.Tests
         public void OpenSolution_FillsTheTree_OpeningItAgainSaysItIsAlreadyOpened()
         {
             MainForm form = ShowMainForm();
-            string projectFile = SolutionOnDisk("Sample", "Table50000.txt", "Codeunit50001.txt");
+            NavisionSolution onDisk = SolutionOnDisk("Sample", false, "Table50000.txt", "Codeunit50001.txt");
 
-            NavisionSolution sample = Open(form, projectFile);
+            NavisionSolution sample = Open(form, onDisk);
 
             Assert.Equal(new[] { "Sample Customer (Table50000)" }, Texts(sample.TablesNode.Nodes));
             Assert.Equal(new[] { "Sample Customer Mgt. (Codeunit50001)" }, Texts(sample.CodeunitsNode.Nodes));
             List<string> shown = AnswerMessageBoxes("OK");
-            Open(form, projectFile);
+            Open(form, onDisk);
             List<string> shownForRecent = AnswerMessageBoxes("OK");
             ToolStripMenuItem recent = (ToolStripMenuItem)Ui.Get(form, "recentSolutionsToolStripMenuItem");
             recent.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Sample").PerformClick();
@@ -245,8 +189,8 @@ namespace NavisionIDE.Tests
         public void SaveSolutionAndSaveAll_WriteTheChangedObjectsAndDropTheirAsterisks()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution first = Open(form, SolutionOnDisk("First", "Table50000.txt"));
-            NavisionSolution second = Open(form, SolutionOnDisk("Second", "Codeunit50001.txt"));
+            NavisionSolution first = Open(form, SolutionOnDisk("First", false, "Table50000.txt"));
+            NavisionSolution second = Open(form, SolutionOnDisk("Second", false, "Codeunit50001.txt"));
             NavisionObject table = first.Objects["Table000000050000"];
             NavisionObject codeunit = second.Objects["Codeunit000000050001"];
             Edit(form, table, "Version List=S1.00;", "Version List=S1.01;");
@@ -267,8 +211,8 @@ namespace NavisionIDE.Tests
         public void CloseSolution_AsksThenSavesOnYesKeepsTheFileOnNoAndStaysOpenOnCancel()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution first = Open(form, SolutionOnDisk("First", "Table50000.txt"));
-            NavisionSolution second = Open(form, SolutionOnDisk("Second", "Codeunit50001.txt"));
+            NavisionSolution first = Open(form, SolutionOnDisk("First", false, "Table50000.txt"));
+            NavisionSolution second = Open(form, SolutionOnDisk("Second", false, "Codeunit50001.txt"));
             Edit(form, first.Objects["Table000000050000"], "Version List=S1.00;", "Version List=S1.01;");
             Edit(form, second.Objects["Codeunit000000050001"], "Version List=S1.00;", "Version List=S1.02;");
             Ascend.Windows.Forms.NavigationPane navigator = (Ascend.Windows.Forms.NavigationPane)Ui.Get(form, "solutionNavigator");
@@ -301,7 +245,7 @@ namespace NavisionIDE.Tests
         public void Renumber_RefusesATakenNumberWithTheDialogOpen_ThenShowsTheObjectUnderItsNewNumber()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution solution = Open(form, SolutionOnDisk("Renumber", "Table50000.txt", "P4_tablerelation.txt"));
+            NavisionSolution solution = Open(form, SolutionOnDisk("Renumber", false, "Table50000.txt", "P4_tablerelation.txt"));
             string refused = null;
             bool stayedOpen = false;
             Ui.OnNext<ObjectRenumberDialog>(d =>
@@ -328,8 +272,8 @@ namespace NavisionIDE.Tests
         public void DeleteCopyToAndMoveTo_FromTheTreeMenu_MoveTheObjectsBetweenTheOpenSolutions()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution source = Open(form, SolutionOnDisk("Source", "Table50000.txt", "Codeunit50001.txt", "P4_tablerelation.txt"));
-            NavisionSolution target = Open(form, SolutionOnDisk("Target"));
+            NavisionSolution source = Open(form, SolutionOnDisk("Source", false, "Table50000.txt", "Codeunit50001.txt", "P4_tablerelation.txt"));
+            NavisionSolution target = Open(form, SolutionOnDisk("Target", false));
             AnswerSelectSolution(target);
             ClickTreeMenu(source.Objects["Table000000050000"].Node, "copyToToolStripMenuItem");
             AnswerSelectSolution(target);
@@ -360,7 +304,7 @@ namespace NavisionIDE.Tests
         public void BackupAndRestore_FromTheFileMenu_BringBackADeletedObject()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution solution = Open(form, SolutionOnDisk("Backup", "Table50000.txt", "Codeunit50001.txt"));
+            NavisionSolution solution = Open(form, SolutionOnDisk("Backup", false, "Table50000.txt", "Codeunit50001.txt"));
             List<string> shown = AnswerMessageBoxes("OK");
             MenuItem(form, "toolStripMenuItem8").PerformClick();
             string backup = Directory.GetDirectories(Path.Combine(root, "Backup", "Backup")).Single();
@@ -383,7 +327,7 @@ namespace NavisionIDE.Tests
         public void FindInTree_FromADependencyNode_SelectsTheObjectsOwnNode()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution solution = Open(form, SolutionOnDisk("Find", "Table50000.txt", "Codeunit50001.txt"));
+            NavisionSolution solution = Open(form, SolutionOnDisk("Find", false, "Table50000.txt", "Codeunit50001.txt"));
             NavisionObject table = solution.Objects["Table000000050000"];
             ClickTreeMenu(solution.Objects["Codeunit000000050001"].Node, "showDependenciesToolStripMenuItem");
             TreeNode usedTable = solution.Objects["Codeunit000000050001"].Node.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Tag == table);
@@ -413,8 +357,8 @@ namespace NavisionIDE.Tests
         public void Keys_CtrlAltUpDownStepThroughSolutionPages_CtrlPageUpDownThroughTabs()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution first = Open(form, SolutionOnDisk("First"));
-            NavisionSolution second = Open(form, SolutionOnDisk("Second"));
+            NavisionSolution first = Open(form, SolutionOnDisk("First", false));
+            NavisionSolution second = Open(form, SolutionOnDisk("Second", false));
             FarsiLibrary.Win.FATabStrip tabs = (FarsiLibrary.Win.FATabStrip)Ui.Get(form, "faTabStrip1");
             tabs.SelectedItem = tabs.Items[0];
             List<NavisionSolution> solutions = new List<NavisionSolution>();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Ascend.Windows.Forms;
 using FarsiLibrary.Win;
@@ -20,66 +19,21 @@ namespace NavisionIDE.Tests
     /// main window as a user runs them: its menus, the object context menu of the solution tree,
     /// double-clicks and the dialogs they open.
     /// </summary>
-    public class ViewJobsTests : IDisposable
+    public class ViewJobsTests : MainWindowTest
     {
-        private readonly string root = Path.Combine(Path.GetTempPath(), "nide-views-" + Guid.NewGuid().ToString("N"));
-        private readonly List<Form> forms = new List<Form>();
-
-        public ViewJobsTests()
-        {
-            Directory.CreateDirectory(root);
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in forms)
-            {
-                form.Close();
-                form.Dispose();
-            }
-            Directory.Delete(root, true);
-        }
-
-        private MainForm ShowMainForm()
-        {
-            MainForm form = new MainForm();
-            forms.Add(form);
-            form.Show();
-            Ui.Pump();
-            return form;
-        }
-
-        private static string DataFile(string name)
-        {
-            return Path.Combine(Path.GetDirectoryName(new Uri(typeof(ViewJobsTests).Assembly.CodeBase).LocalPath), "Data", name);
-        }
-
         /// <summary>
         /// Opens, in the main window, a solution saved on disk that holds the objects of the data
         /// files; edit changes each object file's text before the solution is opened.
         /// </summary>
         private NavisionSolution OpenSolution(MainForm form, string name, Func<string, string> edit, params string[] dataFiles)
         {
-            NavisionSolution solution = NavisionSolution.CreateFileSystemSolution(root, name);
-            solution.SolutionTree = new TreeView();
-            solution.InitTreeNodes();
-            foreach (string dataFile in dataFiles)
-            {
-                foreach (NavisionObject no in NavisionObject.ReadObjectsA(DataFile(dataFile), Encoding.GetEncoding(solution.TextEncoding), false, true))
-                {
-                    solution.Objects.Add(no.ObjectKey, no);
-                    no.BelongsToSolution = solution;
-                    no.AssignTreeNode(solution);
-                    no.HasChanges = true;
-                }
-            }
-            solution.Save();
+            NavisionSolution solution = SolutionOnDisk(name, true, dataFiles);
             foreach (string fileName in Directory.GetFiles(Path.Combine(root, name, "Objects")))
             {
                 File.WriteAllText(fileName, edit(File.ReadAllText(fileName)));
             }
             // What Open Solution does with the file its dialog returns.
-            Ui.Call(form, "LoadExistingSolution", Path.Combine(root, name, name + ".navision"));
+            Ui.Call(form, "LoadExistingSolution", solution.ProjectFileName);
             return form.CurrentSolution;
         }
 
@@ -143,11 +97,6 @@ namespace NavisionIDE.Tests
                 }
             }
             return null;
-        }
-
-        private static ToolStripItem MenuItem(MainForm form, string field)
-        {
-            return (ToolStripItem)Ui.Get(form, field);
         }
 
         private static TreeNode Child(TreeNode node, string text)
