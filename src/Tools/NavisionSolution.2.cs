@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using NavisionIDE.Dialogs;
@@ -956,7 +957,6 @@ namespace NavisionIDE.Tools
             bool doEdit;
             string[] lines;
             string oldLine;
-            StringBuilder ni; 
 
             if (obj.WhereIsUsed.Count > 0)
             {
@@ -975,9 +975,9 @@ namespace NavisionIDE.Tools
                             oldLine = lines[index - 1];
                             if (oldLine.Contains(obj.ObjectID.ToString()))
                             {
-                                // Replace changes every occurrence of the old id text on the line,
-                                // including where it is part of a longer number.
-                                oldLine = oldLine.Replace(obj.ObjectID.ToString(), newId.ToString());
+                                // Only the id itself changes, not digits of a longer number or
+                                // of a variable's @id.
+                                oldLine = Regex.Replace(oldLine, "(?<![0-9@])" + obj.ObjectID + "(?![0-9])", newId.ToString());
                                 lines[index - 1] = oldLine;
                                 doEdit = true; 
                             }
@@ -986,16 +986,7 @@ namespace NavisionIDE.Tools
 
                     if (doEdit)
                     {
-                        ni = new StringBuilder(lines.Length);
-
-                        foreach (string s in lines)
-                        {
-                            // Each line gets a '\n' back, so text that already ended with '\n'
-                            // gains one extra line at the end.
-                            ni.AppendFormat("{0}\n", s);
-                        }
-
-                        od.DependsOnObject.ObjectText = ni.ToString(); 
+                        od.DependsOnObject.ObjectText = String.Join("\n", lines);
                     }
                 } // end foreach
             }
@@ -1010,20 +1001,12 @@ namespace NavisionIDE.Tools
             string [] theLines = obj.ObjectText.Split("\n".ToCharArray());
             // Only the first line, the object header, has its id replaced.
             string theLine = theLines[0];
-            theLine = theLine.Replace(obj.ObjectID.ToString(), newId.ToString());
+            theLine = Regex.Replace(theLine, "(?<![0-9@])" + obj.ObjectID + "(?![0-9])", newId.ToString());
             theLines[0] = theLine;
             obj.ObjectID = newId;
 
             
-            StringBuilder str = new StringBuilder(theLines.Length);
-
-            foreach (string s in theLines)
-            {
-                str.AppendFormat("{0}\n", s);
-            }
-
-            
-            obj.ObjectText = str.ToString(); 
+            obj.ObjectText = String.Join("\n", theLines);
 
 
 

@@ -246,6 +246,9 @@ namespace NavisionIDE.Tests
         {
             MainForm form = ShowMainForm();
             NavisionSolution solution = Open(form, SolutionOnDisk("Renumber", false, "Table50000.txt", "P4_tablerelation.txt"));
+            NavisionObject table = solution.Objects["Table000000050000"], probe = solution.Objects["Table000000050094"];
+            Edit(form, probe, "Setup@1000 : Record 50010", "Probe@50000 : Record 50000");
+            string tableText = table.ObjectText, probeText = probe.ObjectText;
             string refused = null;
             bool stayedOpen = false;
             Ui.OnNext<ObjectRenumberDialog>(d =>
@@ -261,11 +264,13 @@ namespace NavisionIDE.Tests
                 ok.PerformClick();
             });
 
-            ClickTreeMenu(solution.Objects["Table000000050000"].Node, "renumberToolStripMenuItem");
+            ClickTreeMenu(table.Node, "renumberToolStripMenuItem");
 
             Assert.Equal("Table 50094 already exists in the solution.", refused);
             Assert.True(stayedOpen);
-            Assert.Equal(new[] { "*Sample Customer (Table50100)", "Probe Relations (Table50094)" }, Texts(solution.TablesNode.Nodes));
+            Assert.Equal(new[] { "*Sample Customer (Table50100)", "*Probe Relations (Table50094)" }, Texts(solution.TablesNode.Nodes));
+            // Only the number itself changes (not the @id) and the lines end as they did.
+            Assert.Equal(new[] { tableText.Replace("Table 50000", "Table 50100"), probeText.Replace("Record 50000", "Record 50100") }, new[] { table.ObjectText, probe.ObjectText });
         }
 
         [Fact]
