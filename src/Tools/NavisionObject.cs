@@ -1283,19 +1283,24 @@ namespace NavisionIDE.Tools
 
                 if (line.Contains("FORM."))
                 {
+                    dependency = FindCodeDependency(line, "FORM", "Form") ?? dependency;
                 }
                 if (line.Contains("REPORT."))
                 {
+                    dependency = FindCodeDependency(line, "REPORT", "Report") ?? dependency;
                 }
                 if (line.Contains("DATAPORT."))
                 {
+                    dependency = FindCodeDependency(line, "DATAPORT", "Dataport") ?? dependency;
                 }
                 if (line.Contains("CODEUNIT."))
                 {
+                    dependency = FindCodeDependency(line, "CODEUNIT", "Codeunit") ?? dependency;
                 }
 
                 if (line.Contains("DATABASE::"))
                 {
+                    dependency = FindCodeDependency(line, "DATABASE", "Table") ?? dependency;
                 }
 
                 // Each target is stored only once. A later line that points to the same key adds
@@ -1326,6 +1331,35 @@ namespace NavisionIDE.Tools
             // The cursor is reset even when no dialog was shown, so an open form is required in
             // both modes.
             Application.OpenForms[0].Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// The object a line of code names after the word: by name, as in FORM::"Sample Customer
+        /// Card" or DATABASE::Customer, or by number, as in FORM.RUN(21). Like the CalcFormula and
+        /// RunObject lines, an object the solution lacks is kept as Form "Name" or Form21 without
+        /// DependsOnObject. Null when the line names none (FORM.RUNMODAL(0,Rec) names none).
+        /// </summary>
+        private ObjectDependency FindCodeDependency(string line, string word, string objectType)
+        {
+            Match match = Regex.Match(line, word + "::(\"[^\"]*\"|\\w+)|" + word + "\\.[A-Z]+\\(([1-9][0-9]*)");
+            if (!match.Success)
+            {
+                return null;
+            }
+            bool byNumber = match.Groups[2].Success;
+            string objectName = match.Groups[1].Value.Replace("\"", "");
+            ObjectDependency dependency = new ObjectDependency();
+            dependency.ObjectKey = byNumber ? objectType + match.Groups[2].Value : objectType + " \"" + objectName + "\"";
+            foreach (NavisionObject obj in this.belongsToSolution.Objects.Values)
+            {
+                if (obj.ObjectType == objectType && (byNumber ? obj.ShortObjectKey == dependency.ObjectKey : obj.ObjectName == objectName))
+                {
+                    dependency.ObjectKey = obj.ShortObjectKey;
+                    dependency.DependsOnObject = obj;
+                    break;
+                }
+            }
+            return dependency;
         }
 
         /// <summary>

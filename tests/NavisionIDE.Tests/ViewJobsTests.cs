@@ -342,32 +342,33 @@ namespace NavisionIDE.Tests
         public void ShowDependencies_AddsADependenciesNodeAndATabListingTheLines()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution solution = OpenSolution(form, "Dependencies", "Table50000.txt", "Combined50010-50012.txt");
+            // Lines 65 and 67 run a form by name and a report by number.
+            NavisionSolution solution = OpenSolution(form, "Dependencies", text => text.Replace("IF Setup.FIND('-') THEN", "IF FORM.RUNMODAL(FORM::\"Sample Setup\",Setup) = ACTION::LookupOK THEN").Replace("EXIT('');", "REPORT.RUN(50003);"), "Table50000.txt", "Combined50010-50012.txt");
             NavisionObject table = solution.Objects["Table000000050000"];
 
             ClickTreeMenu(form, table.Node, "showDependenciesToolStripMenuItem");
 
             TreeNode dependencies = table.Node.Nodes[0];
             Assert.Equal("Dependencies", dependencies.Text);
-            Assert.Equal(new[] { "Form50002", "Table \"Cust. Ledger Entry\"", "Table \"Customer\"", "Table18", "Sample Setup (Table50010)" }, dependencies.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Form50002", "Sample Setup (Form50012)", "Report50003", "Table \"Cust. Ledger Entry\"", "Table \"Customer\"", "Table18", "Sample Setup (Table50010)" }, dependencies.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("Dependency Details for [Table50000 Sample Customer]", Tabs(form).SelectedItem.Title);
             ListView list = OnSelectedTab<ListView>(form);
-            Assert.Equal(new[] { "19", "20", "37", "34", "52", "53" }, Texts(list, 1));
-            Assert.Equal(new[] { "Sample Setup", "      Setup@1002 : Record 50010;" }, new[] { list.Items[5].Text, list.Items[5].SubItems[2].Text });
+            Assert.Equal(new[] { "19", "20", "65", "67", "37", "34", "52", "53" }, Texts(list, 1));
+            Assert.Equal(new[] { "Sample Setup", "      Setup@1002 : Record 50010;" }, new[] { list.Items[7].Text, list.Items[7].SubItems[2].Text });
         }
 
         [Fact]
         public void WhereUsed_ListsTheUsingLines_SaveChangesWritesAnEditedTextBack()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution solution = OpenSolution(form, "WhereUsed", "Table50000.txt", "Codeunit50001.txt");
+            NavisionSolution solution = OpenSolution(form, "WhereUsed", text => text.Replace("EXIT(Counter);", "EXIT(DATABASE::\"Sample Customer\");"), "Table50000.txt", "Codeunit50001.txt");
             NavisionObject codeunit = solution.Objects["Codeunit000000050001"];
 
             ClickTreeMenu(form, solution.Objects["Table000000050000"].Node, "whereObjectIsUsedToolStripMenuItem");
 
             Assert.Equal("Where object [Table50000 Sample Customer] is used", Tabs(form).SelectedItem.Title);
             ListView list = OnSelectedTab<ListView>(form);
-            Assert.Equal(new[] { "00012", "00021", "00026", "00045" }, Texts(list, 1));
+            Assert.Equal(new[] { "00012", "00021", "00026", "00042", "00045" }, Texts(list, 1));
             Assert.Equal(new[] { "Sample Customer Mgt.", "    TableNo=50000;" }, new[] { list.Items[0].Text, list.Items[0].SubItems[2].Text });
             // Until an edit there is nothing to save (and no object to save it into).
             ToolStripButton save = OnSelectedTab<ToolStrip>(form).Items.OfType<ToolStripButton>().Single();
