@@ -311,12 +311,13 @@ namespace NavisionIDE.Tools
             set
             {
                 hasChanges = value;
-                // Changes are passed on to the solution, and the asterisk in the node text and tab
-                // title is refreshed, only when the object belongs to a solution. Without one,
-                // only the flag is stored.
+                // A change is passed on to the solution (which only its Save clears, as another
+                // object may still hold an edit), and the asterisk in the node text and tab title
+                // is refreshed, only when the object belongs to a solution. Without one, only the
+                // flag is stored.
                 if (BelongsToSolution != null)
                 {
-                    belongsToSolution.HasChanges = value;
+                    belongsToSolution.HasChanges |= value;
                     if (node != null)
                     {
                         if (hasChanges)

@@ -673,7 +673,7 @@ namespace NavisionIDE.Tools
         /// <summary>
         /// Writes the project file, then only objects with HasChanges; each goes to
         /// Objects\\&lt;type&gt;&lt;id&gt;.txt in the solution's text encoding and is marked
-        /// unchanged after.
+        /// unchanged after, as is the solution.
         /// </summary>
         private void SaveFileSystem()
         {
@@ -719,6 +719,7 @@ namespace NavisionIDE.Tools
 
             }
 
+            HasChanges = false;
         }
 
         private void SaveDatabase()

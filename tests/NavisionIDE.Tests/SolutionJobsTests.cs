@@ -212,9 +212,13 @@ namespace NavisionIDE.Tests
         {
             MainForm form = ShowMainForm();
             NavisionSolution first = Open(form, SolutionOnDisk("First", false, "Table50000.txt"));
-            NavisionSolution second = Open(form, SolutionOnDisk("Second", false, "Codeunit50001.txt"));
+            NavisionSolution second = Open(form, SolutionOnDisk("Second", false, "Codeunit50001.txt", "Table50000.txt"));
             Edit(form, first.Objects["Table000000050000"], "Version List=S1.00;", "Version List=S1.01;");
             Edit(form, second.Objects["Codeunit000000050001"], "Version List=S1.00;", "Version List=S1.02;");
+            // Opening another object, not yet parsed, leaves the codeunit's edit to be saved.
+            TreeNode table = second.Objects["Table000000050000"].Node;
+            table.TreeView.SelectedNode = table;
+            Ui.Call(form, "ObjectsTree_DoubleClick", table.TreeView, EventArgs.Empty);
             Ascend.Windows.Forms.NavigationPane navigator = (Ascend.Windows.Forms.NavigationPane)Ui.Get(form, "solutionNavigator");
             ToolStripComboBox sourceCombo = (ToolStripComboBox)Ui.Get(form, "sourceSolutionCombo");
             ToolStripItem close = MenuItem(form, "closeSolutionToolStripMenuItem");
@@ -230,6 +234,7 @@ namespace NavisionIDE.Tests
             AnswerMessageBoxes("Yes", "Yes");
             close.PerformClick();
             Assert.Contains("Version List=S1.02;", File.ReadAllText(Path.Combine(root, "Second", "Objects", "Codeunit50001.txt")));
+            Assert.False(second.HasChanges);
             Assert.Equal(new object[] { first }, sourceCombo.Items.Cast<object>());
             Assert.Same(first, form.CurrentSolution);
 
