@@ -468,6 +468,7 @@ namespace NavisionIDE
 
             tree.ContextMenuStrip = this.solutionsTreeMenu;
             tree.MouseDown += new MouseEventHandler(ObjectsTree_MouseDown);
+            tree.ItemDrag += new ItemDragEventHandler(ObjectsTree_ItemDrag);
             page.Controls.Add(tree);
             solution.SolutionTree = tree;
             
@@ -505,11 +506,16 @@ namespace NavisionIDE
                 return;
             }
             tv.SelectedNode = node;
-            if (node.Tag != null && node.Tag is NavisionObject)
+        }
+
+        void ObjectsTree_ItemDrag(object sender, ItemDragEventArgs e)
+        {
+            TreeNode node = (TreeNode)e.Item;
+            if (e.Button != MouseButtons.Right && node.Tag != null && node.Tag is NavisionObject)
             {
                 NavisionObject no = node.Tag as NavisionObject;
                 // Only object nodes can be dragged. The compare panes accept NavisionObject data.
-                tv.DoDragDrop(no, DragDropEffects.Copy);
+                node.TreeView.DoDragDrop(no, DragDropEffects.Copy);
             }
         }
 

@@ -52,10 +52,18 @@ namespace NavisionIDE.Tests
             node.TreeView.SelectedNode = node;
         }
 
+        /// <summary>
+        /// A double-click on the node: the tree gets the mouse messages of two left clicks.
+        /// </summary>
         private static void DoubleClick(MainForm form, TreeNode node)
         {
             Select(form, node);
-            Ui.Call(form, "ObjectsTree_DoubleClick", node.TreeView, EventArgs.Empty);
+            node.EnsureVisible();
+            IntPtr at = (IntPtr)(((node.Bounds.Y + 2) << 16) | (node.Bounds.X + 2));
+            foreach (int message in new[] { 0x0201, 0x0202, 0x0203, 0x0202 })
+            {
+                Ui.Call(node.TreeView, "WndProc", Message.Create(node.TreeView.Handle, message, (IntPtr)(message == 0x0202 ? 0 : 1), at));
+            }
         }
 
         /// <summary>
