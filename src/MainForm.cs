@@ -1910,6 +1910,25 @@ namespace NavisionIDE
                     obj.BelongsToSolution.RemoveObject(obj);
                 }
             }
+            RefreshObjectsLists();
+        }
+
+        /// <summary>
+        /// Lists the objects anew in each open Objects List, after objects left, joined or were
+        /// renumbered.
+        /// </summary>
+        private void RefreshObjectsLists()
+        {
+            for (int i = 0; i < this.faTabStrip1.Items.Count; i++)
+            {
+                foreach (Control ctm in this.faTabStrip1.Items[i].Controls)
+                {
+                    if (ctm is NavisionIDE.UserControls.SolutionObjectsListControl)
+                    {
+                        (ctm as NavisionIDE.UserControls.SolutionObjectsListControl).RefreshObjects();
+                    }
+                }
+            }
         }
 
         private void copyToToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1958,6 +1977,7 @@ namespace NavisionIDE
                     obj.BelongsToSolution.CopyObject(obj, ns);
                 }
             }
+            RefreshObjectsLists();
         }
 
         private void moveToToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2006,6 +2026,7 @@ namespace NavisionIDE
                     obj.BelongsToSolution.MoveObject(obj, ns);
                 }
             }
+            RefreshObjectsLists();
         }
 
         private void viewToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2162,6 +2183,7 @@ namespace NavisionIDE
                             // Renumbering acts on the current solution, which is the one whose
                             // tree opened the menu.
                             this.currentSolution.RenumberObject(obj, NewObjectId);
+                            RefreshObjectsLists();
                         }
                     }
                 }

@@ -13,6 +13,7 @@ namespace NavisionIDE.UserControls
 	{
 		private DataGridView dataGridView1;
 		private ContextMenuStrip objectMenu;
+		private NavisionSolution solution;
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (components != null))
@@ -75,14 +76,23 @@ namespace NavisionIDE.UserControls
 		{
 			InitializeComponent();
 			this.InitGridColumns();
-			// The grid holds the objects themselves: the menu handlers read DataBoundItem as a
-			// NavisionObject. The list is a snapshot of the solution's objects.
-			List<NavisionObject> list = new List<NavisionObject>();
-			list.AddRange(solution.Objects.Values);
-			this.dataGridView1.DataSource = list;
+			this.solution = solution;
+			this.RefreshObjects();
 			this.objectMenu = objectMenu;
 			this.objectMenu.Opening += new CancelEventHandler(objectMenu_Opening);
 			this.dataGridView1.ContextMenuStrip = this.objectMenu;
+		}
+
+		/// <summary>
+		/// Lists the solution's objects as they are now.
+		/// </summary>
+		public void RefreshObjects()
+		{
+			// The grid holds the objects themselves: the menu handlers read DataBoundItem as a
+			// NavisionObject.
+			List<NavisionObject> list = new List<NavisionObject>();
+			list.AddRange(solution.Objects.Values);
+			this.dataGridView1.DataSource = list;
 		}
 
 		/// <summary>

@@ -278,6 +278,7 @@ namespace NavisionIDE.Tests
             menu.Close();
             Assert.Empty(solution.Objects);
             Assert.Empty(solution.TablesNode.Nodes);
+            Assert.Equal(0, grid.Rows.Count);
         }
 
         [Fact]
