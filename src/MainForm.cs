@@ -1454,6 +1454,18 @@ namespace NavisionIDE
             HandleNavigationKeyPress(e.KeyData);
         }
 
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            // Mono takes Up and Down as focus keys even with Ctrl and Alt held, so these two never
+            // reach KeyDown.
+            if (keyData == (Keys.Control | Keys.Alt | Keys.Up) || keyData == (Keys.Control | Keys.Alt | Keys.Down))
+            {
+                HandleNavigationKeyPress(keyData);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void btnRunSolutionCompare_Click(object sender, EventArgs e)
         {
             NavisionSolution source = sourceSolutionCombo.SelectedItem as NavisionSolution;

@@ -369,13 +369,15 @@ namespace NavisionIDE.Tests
             MainForm form = ShowMainForm();
             NavisionSolution first = Open(form, SolutionOnDisk("First", false));
             NavisionSolution second = Open(form, SolutionOnDisk("Second", false));
+            NavisionSolution third = Open(form, SolutionOnDisk("Third", false));
             FarsiLibrary.Win.FATabStrip tabs = (FarsiLibrary.Win.FATabStrip)Ui.Get(form, "faTabStrip1");
             tabs.SelectedItem = tabs.Items[0];
             List<NavisionSolution> solutions = new List<NavisionSolution>();
             List<int> selectedTabs = new List<int>();
-            foreach (Keys key in new[] { Keys.Up, Keys.Up, Keys.Down, Keys.Down })
+            // A typed key meets the form's command keys first; under Mono, Up and Down go no further.
+            foreach (Keys key in new[] { Keys.Up, Keys.Up, Keys.Up, Keys.Down, Keys.Down, Keys.Down })
             {
-                Ui.Call(form, "MainForm_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.Alt | key));
+                Ui.Call(form, "ProcessCmdKey", Message.Create(form.Handle, 0x0100, (IntPtr)key, IntPtr.Zero), Keys.Control | Keys.Alt | key);
                 solutions.Add(form.CurrentSolution);
             }
             // The code's two Ctrl+Space combinations (Space | RButton, Space | LButton) have the
@@ -386,7 +388,7 @@ namespace NavisionIDE.Tests
                 selectedTabs.Add(tabs.Items.IndexOf(tabs.SelectedItem));
             }
 
-            Assert.Equal(new[] { first, first, second, second }, solutions);
+            Assert.Equal(new[] { second, first, first, second, third, third }, solutions);
             Assert.Equal(new[] { 1, 1, 0, 0 }, selectedTabs);
         }
 
