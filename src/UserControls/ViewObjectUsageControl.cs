@@ -27,6 +27,8 @@ namespace NavisionIDE.UserControls
         {
             this.navisionObject = navisionObject;
             depObjectSourceText.Document.Text = navisionObject.ObjectText;
+            // Save Changes writes into the object named by the editor's Tag.
+            depObjectSourceText.Tag = navisionObject;
             // Loading the text fires TextChanged; only later user edits should enable saving.
             btnSaveChanges.Enabled = false;
             vewDependencyPageCaption.Text = string.Format("Object usage for ({0} \"{1}\")", navisionObject.ObjectType, navisionObject.ObjectName);
@@ -292,7 +294,7 @@ namespace NavisionIDE.UserControls
             listViewGroup5.Header = "Dataports";
             listViewGroup5.Name = "Dataport";
             listViewGroup6.Header = "XMLPorts";
-            listViewGroup6.Name = "XmlPort";
+            listViewGroup6.Name = "XMLport";
             this.dependencyDetailsList.Groups.AddRange(new ListViewGroup[] {
             listViewGroup1,
             listViewGroup2,

@@ -370,18 +370,22 @@ namespace NavisionIDE.Tests
         public void WhereUsed_ListsTheUsingLines_SaveChangesWritesAnEditedTextBack()
         {
             MainForm form = ShowMainForm();
-            NavisionSolution solution = OpenSolution(form, "WhereUsed", text => text.Replace("EXIT(Counter);", "EXIT(DATABASE::\"Sample Customer\");"), "Table50000.txt", "Codeunit50001.txt");
-            NavisionObject codeunit = solution.Objects["Codeunit000000050001"];
+            NavisionSolution solution = OpenSolution(form, "WhereUsed", text => text.Replace("EXIT(Counter);", "EXIT(DATABASE::\"Sample Customer\");"), "Table50000.txt", "Codeunit50001.txt", "P2_xmlport_sourcetable_last.txt");
+            NavisionObject codeunit = solution.Objects["Codeunit000000050001"], table = solution.Objects["Table000000050000"];
 
-            ClickTreeMenu(form, solution.Objects["Table000000050000"].Node, "whereObjectIsUsedToolStripMenuItem");
+            ClickTreeMenu(form, table.Node, "whereObjectIsUsedToolStripMenuItem");
 
             Assert.Equal("Where object [Table50000 Sample Customer] is used", Tabs(form).SelectedItem.Title);
             ListView list = OnSelectedTab<ListView>(form);
-            Assert.Equal(new[] { "00012", "00021", "00026", "00042", "00045" }, Texts(list, 1));
+            Assert.Equal(new[] { "00012", "00021", "00026", "00042", "00045", "00018" }, Texts(list, 1));
             Assert.Equal(new[] { "Sample Customer Mgt.", "    TableNo=50000;" }, new[] { list.Items[0].Text, list.Items[0].SubItems[2].Text });
-            // Until an edit there is nothing to save (and no object to save it into).
+            Assert.Equal(new[] { "Codeunit", "XMLport" }, new[] { list.Items[0].Group.Name, list.Items[5].Group.Name });
+            // Until an edit there is nothing to save; the table's own text is shown and saved into it.
             ToolStripButton save = OnSelectedTab<ToolStrip>(form).Items.OfType<ToolStripButton>().Single();
             Assert.False(save.Enabled);
+            Type(OnSelectedTab<CodeEditorControl>(form), "V");
+            save.PerformClick();
+            Assert.StartsWith("VOBJECT Table 50000", table.ObjectText);
 
             list.Items[0].Selected = true;
             Ui.Call(OnSelectedTab<ViewObjectUsageControl>(form), "dependencyDetailsList_DoubleClick", list, EventArgs.Empty);
