@@ -375,6 +375,7 @@ namespace NavisionIDE.Interpreters
 
             // Modal: returns only after the preview window is closed.
             form.ShowDialog();
+            form.Dispose();
 
         }
 

@@ -411,15 +411,18 @@ namespace NavisionIDE.Tests
             ContextMenuStrip menu = RightClick(setupForm.TreeView, setupForm.Bounds.Location);
             ToolStripItem preview = MenuItem(menu.Items, "previewObjectToolStripMenuItem");
             Assert.True(preview.Visible);
+            Form previewForm = null;
             int controls = -1;
             Ui.OnNextForm(f => f.Text == "Sample Setup", f =>
             {
+                previewForm = f;
                 controls = f.Controls.Count;
                 f.Close();
             });
             preview.PerformClick();
             menu.Close();
             Assert.Equal(2, controls);
+            Assert.True(previewForm.IsDisposed);
         }
 
         [Fact]
