@@ -1,8 +1,7 @@
-// Stand-in for the Fireball code editor library, written from this program's callers (see
-// shared/outside-api.md, section "Fireball"). The editor is a small owner-drawn control that
-// shows a document of rows in a monospaced font and lets the user edit it; there is no syntax
-// highlighting. (A RichTextBox cannot be used: under Mono it does not draw background colours,
-// and the rows' BackColor must show.)
+// Stand-in for the Fireball code editor library, written from this program's calls alone. The
+// editor is a small owner-drawn control that shows a document of rows in a monospaced font and
+// lets the user edit it; there is no syntax highlighting. (A RichTextBox cannot be used: under
+// Mono it does not draw background colours, and the rows' BackColor must show.)
 
 using System;
 using System.Collections.Generic;
