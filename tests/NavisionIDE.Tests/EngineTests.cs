@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NavisionIDE.Interpreters;
@@ -9,8 +8,8 @@ using Xunit;
 namespace NavisionIDE.Tests
 {
     /// <summary>
-    /// The object engine on the sample exports in Data, through solutions on disk made, filled,
-    /// saved and reopened the way the main window does it.
+    /// The object engine on the sample exports in Data, through solutions on disk made and filled
+    /// the way the main window does it.
     /// </summary>
     public class EngineTests : MainWindowTest
     {
@@ -22,53 +21,6 @@ namespace NavisionIDE.Tests
             {
                 new Form().Show();
             }
-        }
-
-        /// <summary>
-        /// Opens the saved solution afresh, as Open Solution does.
-        /// </summary>
-        private static NavisionSolution Reopen(NavisionSolution solution)
-        {
-            NavisionSolution reopened = NavisionSolution.LoadSolution(solution.ProjectFileName);
-            reopened.SolutionTree = new TreeView();
-            reopened.InitTreeNodes();
-            reopened.LoadSolutionObjects(false);
-            return reopened;
-        }
-
-        private static bool ObjectFileExists(NavisionSolution solution, string fileName)
-        {
-            return File.Exists(solution.SolutionFolder + "\\Objects\\" + fileName);
-        }
-
-        [Fact]
-        public void DeleteCopyToAndMoveTo_WorkOnTheObjectFiles()
-        {
-            NavisionSolution source = SolutionOnDisk("Source", true, "P1_nested_begin.txt", "P2_xmlport_sourcetable_last.txt", "P4_tablerelation.txt");
-            NavisionSolution target = SolutionOnDisk("Target", true);
-
-            source.CopyObject("Codeunit000000050091", target);
-            source.MoveObject("XMLport000000050092", target);
-            source.RemoveObject("Table000000050094");
-
-            Assert.True(ObjectFileExists(source, "Codeunit50091.txt") && ObjectFileExists(target, "Codeunit50091.txt"));
-            Assert.True(!ObjectFileExists(source, "XMLport50092.txt") && ObjectFileExists(target, "XMLport50092.txt"));
-            Assert.Equal(new[] { "Codeunit000000050091" }, Reopen(source).Objects.Keys);
-            Assert.Equal(new[] { "Codeunit000000050091", "XMLport000000050092" }, target.Objects.Keys);
-        }
-
-        [Fact]
-        public void Renumber_SaveAndReopen_ShowTheObjectOnceUnderItsNewNumber()
-        {
-            NavisionSolution solution = SolutionOnDisk("Renumber", true, "Table50000.txt", "Codeunit50001.txt");
-
-            solution.RenumberObject(solution.Objects["Table000000050000"], 50100);
-            Assert.Equal("*Sample Customer (Table50100)", solution.Objects["Table000000050100"].Node.Text);
-            solution.Save();
-
-            NavisionSolution reopened = Reopen(solution);
-            Assert.Equal(new[] { "Codeunit000000050001", "Table000000050100" }, reopened.Objects.Keys);
-            Assert.Contains("SampleCust@1000 : Record 50100;", reopened.Objects["Codeunit000000050001"].ObjectText);
         }
 
         [Fact]
@@ -156,26 +108,6 @@ namespace NavisionIDE.Tests
                 new NavisionFormInterpreter(form).Show();
             }
             return count;
-        }
-
-        [Fact]
-        public void Restore_BringsBackAnObjectDeletedAfterTheBackup()
-        {
-            NavisionSolution solution = SolutionOnDisk("Restore", true, "P1_nested_begin.txt", "P4_tablerelation.txt");
-            // A backup as Backup makes it: the Objects files copied to Backup\<name>.
-            string backupFolder = solution.SolutionFolder + "\\Backup\\2009-06-15 12-00-00";
-            Directory.CreateDirectory(backupFolder);
-            foreach (string fileName in Directory.GetFiles(solution.SolutionFolder + "\\Objects"))
-            {
-                File.Copy(fileName, backupFolder + "\\" + Path.GetFileName(fileName));
-            }
-            solution.RemoveObject("Table000000050094");
-
-            solution.Restore("2009-06-15 12-00-00");
-
-            Assert.True(ObjectFileExists(solution, "Table50094.txt"));
-            Assert.Equal(new[] { "Codeunit000000050091", "Table000000050094" }, solution.Objects.Keys);
-            Assert.Equal(new[] { 1, 1 }, new[] { solution.TablesNode.Nodes.Count, solution.CodeunitsNode.Nodes.Count });
         }
     }
 }

@@ -276,6 +276,8 @@ namespace NavisionIDE.Tests
             Assert.Equal(new[] { "*Sample Customer (Table50100)", "*Probe Relations (Table50094)" }, Texts(solution.TablesNode.Nodes));
             // Only the number itself changes (not the @id) and the lines end as they did.
             Assert.Equal(new[] { tableText.Replace("Table 50000", "Table 50100"), probeText.Replace("Record 50000", "Record 50100") }, new[] { table.ObjectText, probe.ObjectText });
+            MenuItem(form, "saveSolutionToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { "Table000000050094", "Table000000050100" }, Open(ShowMainForm(), solution).Objects.Keys);
         }
 
         [Fact]

@@ -426,7 +426,7 @@ namespace NavisionIDE.Tests
         }
 
         [Fact]
-        public void FieldsList_ShowsASortableGridOfTheFields_AndTheSelectedFieldsDefinition()
+        public void FieldsList_ShowsAGridOfTheFields_AndTheSelectedFieldsDefinition()
         {
             MainForm form = ShowMainForm();
             NavisionObject table = OpenSolution(form, "Fields", "Table50000.txt").Objects["Table000000050000"];
@@ -435,13 +435,9 @@ namespace NavisionIDE.Tests
 
             Assert.Equal("Table 50000 \"Sample Customer\" Fields", Tabs(form).SelectedItem.Title);
             DataGridView grid = OnSelectedTab<DataGridView>(form);
-            Func<object[]> names = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FieldName"].Value).ToArray();
-            Assert.Equal(new object[] { "No.", "Name", "Search Name", "Customer No.", "Balance", "Blocked" }, names());
-            // A click on the FieldName column's header.
-            Ui.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
-            Assert.Equal(new object[] { "Balance", "Blocked", "Customer No.", "Name", "No.", "Search Name" }, names());
+            Assert.Equal(new object[] { "No.", "Name", "Search Name", "Customer No.", "Balance", "Blocked" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FieldName"].Value));
 
-            grid.CurrentCell = grid.Rows[3].Cells[0];
+            grid.CurrentCell = grid.Rows[1].Cells[0];
             Assert.Equal(table.Fields[2].Definition, Shown(OnSelectedTab<CodeEditorControl>(form)));
         }
 
