@@ -15,7 +15,6 @@ namespace NavisionIDE.UserControls
 		private ColumnHeader columnHeader2;
 		private ColumnHeader columnHeader3;
 		private ColumnHeader columnHeader4;
-		private ColumnHeader columnHeader5;
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (components != null))
@@ -32,7 +31,6 @@ namespace NavisionIDE.UserControls
 			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader3 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader4 = new System.Windows.Forms.ColumnHeader();
-			this.columnHeader5 = new System.Windows.Forms.ColumnHeader();
 			this.SuspendLayout();
 			// 
 			// resultList
@@ -41,8 +39,7 @@ namespace NavisionIDE.UserControls
 			this.columnHeader1,
 			this.columnHeader2,
 			this.columnHeader3,
-			this.columnHeader4,
-			this.columnHeader5});
+			this.columnHeader4});
 			this.resultList.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.resultList.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(186)));
 			this.resultList.FullRowSelect = true;
@@ -75,11 +72,6 @@ namespace NavisionIDE.UserControls
 			this.columnHeader4.Text = "Table";
 			this.columnHeader4.Width = 120;
 			// 
-			// columnHeader5
-			// 
-			this.columnHeader5.Text = "Filtered By";
-			this.columnHeader5.Width = 120;
-			// 
 			// ViewAnalyzerOutputControl
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -109,7 +101,6 @@ namespace NavisionIDE.UserControls
 				{
 					item.SubItems.Add("");
 				}
-				item.SubItems.Add(entry.FilteredByString);
 				resultList.Items.Add(item);
 			}
 		}
