@@ -479,7 +479,7 @@ namespace NavisionIDE
             this.sourceCode.DoubleClick += new System.EventHandler(this.diffList_DoubleClick);
             this.sourceCode.DragDrop += new System.Windows.Forms.DragEventHandler(this.sourceCode_DragDrop);
             this.sourceCode.DragOver += new System.Windows.Forms.DragEventHandler(this.sourceCode_DragOver);
-            this.sourceCode.RenderRow += this.CompareCode_RenderRow;
+            this.sourceCode.RenderRow += new Fireball.Windows.RowPaintEventHandler(this.CompareCode_RenderRow);
             // 
             // syntaxDocument2
             // 
@@ -560,7 +560,7 @@ namespace NavisionIDE
             this.destCode.WhitespaceColor = System.Drawing.SystemColors.ControlDark;
             this.destCode.DoubleClick += new System.EventHandler(this.diffList_DoubleClick);
             this.destCode.DragOver += new System.Windows.Forms.DragEventHandler(this.destCode_DragOver);
-            this.destCode.RenderRow += this.CompareCode_RenderRow;
+            this.destCode.RenderRow += new Fireball.Windows.RowPaintEventHandler(this.CompareCode_RenderRow);
             // 
             // syntaxDocument3
             // 

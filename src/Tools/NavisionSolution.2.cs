@@ -79,7 +79,8 @@ namespace NavisionIDE.Tools
         private bool hasChanges = false;
 
         /// <summary>
-        /// Keyed by object key, so each object appears once and collects every matching line index.
+        /// Keyed by object key, so each object appears once and collects the one-based number of
+        /// every matching line.
         /// </summary>
         private SortedDictionary<string, ObjectDependency>  findResults = new SortedDictionary<string, ObjectDependency>();
 
