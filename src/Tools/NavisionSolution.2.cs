@@ -959,6 +959,8 @@ namespace NavisionIDE.Tools
             bool doEdit;
             string[] lines;
             string oldLine;
+            // Only the id itself changes, not digits of a longer number or of a variable's @id.
+            string oldIdPattern = "(?<![0-9@])" + obj.ObjectID + "(?![0-9])";
 
             if (obj.WhereIsUsed.Count > 0)
             {
@@ -977,9 +979,7 @@ namespace NavisionIDE.Tools
                             oldLine = lines[index - 1];
                             if (oldLine.Contains(obj.ObjectID.ToString()))
                             {
-                                // Only the id itself changes, not digits of a longer number or
-                                // of a variable's @id.
-                                oldLine = Regex.Replace(oldLine, "(?<![0-9@])" + obj.ObjectID + "(?![0-9])", newId.ToString());
+                                oldLine = Regex.Replace(oldLine, oldIdPattern, newId.ToString());
                                 lines[index - 1] = oldLine;
                                 doEdit = true; 
                             }
@@ -1003,7 +1003,7 @@ namespace NavisionIDE.Tools
             string [] theLines = obj.ObjectText.Split("\n".ToCharArray());
             // Only the first line, the object header, has its id replaced.
             string theLine = theLines[0];
-            theLine = Regex.Replace(theLine, "(?<![0-9@])" + obj.ObjectID + "(?![0-9])", newId.ToString());
+            theLine = Regex.Replace(theLine, oldIdPattern, newId.ToString());
             theLines[0] = theLine;
             obj.ObjectID = newId;
 
