@@ -559,6 +559,7 @@ namespace NavisionIDE
             this.destCode.Text = "codeEditorControl2";
             this.destCode.WhitespaceColor = System.Drawing.SystemColors.ControlDark;
             this.destCode.DoubleClick += new System.EventHandler(this.diffList_DoubleClick);
+            this.destCode.DragDrop += new System.Windows.Forms.DragEventHandler(this.compareDestCaption_DragDrop);
             this.destCode.DragOver += new System.Windows.Forms.DragEventHandler(this.destCode_DragOver);
             this.destCode.RenderRow += new Fireball.Windows.RowPaintEventHandler(this.CompareCode_RenderRow);
             // 
@@ -793,7 +794,7 @@ namespace NavisionIDE
             "Slow (Perfect)"});
             this.compareQualityCombo.Name = "compareQualityCombo";
             this.compareQualityCombo.Size = new System.Drawing.Size(121, 25);
-            this.compareQualityCombo.Click += new System.EventHandler(this.compareQualityCombo_Click);
+            this.compareQualityCombo.SelectedIndexChanged += new System.EventHandler(this.compareQualityCombo_SelectedIndexChanged);
             // 
             // goToNextChangeButton
             // 

@@ -1150,8 +1150,7 @@ namespace NavisionIDE
 
         private void MainForm_Load(object sender, EventArgs e)
         {
-            // Index 0 selects Fast in the combo, but _level keeps its initial SlowPerfect value
-            // until the combo is clicked.
+            // Index 0 selects Fast in the combo, and its SelectedIndexChanged sets _level to match.
             compareQualityCombo.SelectedIndex = 0;
             if (settings.RecentProjects == null)
             {
@@ -1767,7 +1766,7 @@ namespace NavisionIDE
 
         }
 
-        private void compareQualityCombo_Click(object sender, EventArgs e)
+        private void compareQualityCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             switch (compareQualityCombo.SelectedIndex)
             { 
@@ -1848,8 +1847,10 @@ namespace NavisionIDE
             BindingListView<SolutionsDiff> f = 
                 dataGridView1.DataSource as BindingListView<SolutionsDiff>;
             dataGridView1.DataSource=null;
-            // Clearing the view's source list empties the results after the grid has been unbound.
-            f.DataSource.Clear();
+            // Clearing the view's source list empties the results after the grid has been unbound;
+            // before the first compare no view is bound.
+            if (f != null)
+                f.DataSource.Clear();
         }
 
         private void splitContainer2_Panel2_Resize(object sender, EventArgs e)

@@ -321,6 +321,8 @@ namespace NavisionIDE.Tests
         public void CompareSolutions_ListsMissingAndDifferentObjects_RefusesAMissingOrTheSameSolution()
         {
             MainForm form = ShowMainForm();
+            // Before any compare, Clear has nothing to clear.
+            MenuItem(form, "mniClearResults").PerformClick();
             NavisionSolution oldSolution = OpenSolution(form, "Old", "Table50000.txt", "Codeunit50001.txt");
             NavisionSolution newSolution = OpenSolution(form, "New", text => text.StartsWith("OBJECT Table 50000") ? text.Replace("Version List=S1.00;", "Version List=S1.01;") : text,
                 "Table50000.txt", "Codeunit50001.txt", "Combined50010-50012.txt");
