@@ -177,9 +177,7 @@ namespace NavisionIDE.Interpreters
                         }
                         catch
                         {
-                            // This fallback is Right|Top, unlike the Top|Left used for frames,
-                            // labels and buttons.
-                            grid.Anchor = TranslateObjectGlue("Right", "Top");
+                            grid.Anchor = AnchorStyles.Top | AnchorStyles.Left;
                         }
 
                         form.Controls.Add(grid);
@@ -195,7 +193,7 @@ namespace NavisionIDE.Interpreters
                         }
                         catch
                         {
-                            textBox.Anchor = TranslateObjectGlue("Right", "Top");
+                            textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left;
                         }
 
                         textBox.Location = new Point(ConvertNavisionUnitsToPixels(ctrl.X, true), ConvertNavisionUnitsToPixels(ctrl.Y, false));

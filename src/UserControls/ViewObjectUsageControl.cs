@@ -41,6 +41,8 @@ namespace NavisionIDE.UserControls
             this.navisionObject = navisionField.ParentObject;
             this.navisionField = navisionField;
             depObjectSourceText.Document.Text = string.Format("Field \"{0}\".\"{1}\" usage.", navisionObject.ObjectName, navisionField.FieldName);
+            // The caption is no object text, so loading it leaves Save Changes disabled.
+            btnSaveChanges.Enabled = false;
             vewDependencyPageCaption.Text = string.Format("Field \"{0}\".\"{1}\" usage.", navisionObject.ObjectName, navisionField.FieldName);
         }
 
@@ -138,10 +140,13 @@ namespace NavisionIDE.UserControls
                 // The column holds the zero-padded form written by SetWhereIsUsedList, so "00012"
                 // parses back to 12.
                 int lineNumber = Convert.ToInt32(lineText);
-                depObjectSourceText.Document.Text = objDep.DependsOnObject.ObjectText;
+                // A row without a target object shows the lines of the object under its key, as
+                // the list does.
+                NavisionObject usingObject = objDep.DependsOnObject ?? navisionObject.BelongsToSolution.Objects[objDep.ObjectKey];
+                depObjectSourceText.Document.Text = usingObject.ObjectText;
                 // ApplyChanges reads the edited object back from the editor's Tag, so Tag must
                 // always name the object whose text is shown.
-                depObjectSourceText.Tag = objDep.DependsOnObject;
+                depObjectSourceText.Tag = usingObject;
                 // Replacing Document.Text just above likely fires TextChanged, so the button is
                 // disabled again after the load. Only later user edits should enable saving.
                 btnSaveChanges.Enabled = false;
