@@ -77,16 +77,14 @@ namespace NavisionIDE.Tools
                         ss = s.Substring(i);
                     }
                     if (wholeWord) {
-                        if (ss.Contains(w)) {
-                            // The whole-word test only accepts the listed neighbours (space, '=',
-                            // ';'); a word followed by other punctuation such as '(' is not
-                            // counted.
-                            if (ss.Trim() == w
-                                || ss.StartsWith(w + " ")
-                                || ss.StartsWith(" " + w)
-                                || ss.StartsWith("=" + w)
-                                || ss.StartsWith(w + ";")
-                                || ss.StartsWith(" " + w + " ")) {
+                        if (ss == w) {
+                            // The whole-word test only accepts the listed neighbours: the line's
+                            // start, a space or '=' before the word and its end, a space or ';'
+                            // after it. A word inside a longer one, or followed by other
+                            // punctuation such as '(', is not counted.
+                            string before = i > 0 ? s.Substring(i - 1, 1) : " ";
+                            string after = i + w.Length < s.Length ? s.Substring(i + w.Length, 1) : " ";
+                            if ((before == " " || before == "=") && (after == " " || after == ";")) {
                                 result++;
                             }
                         }
@@ -179,7 +177,7 @@ namespace NavisionIDE.Tools
                             globalProcs.Nodes.Add(currentProc.Name).Tag = currentProc;
                         // The procedure body is consumed from the reader here, so the outer loop
                         // resumes after the procedure's END.
-                        currentProc.Definition = ReadBlock(reader, new string[] { "BEGIN" }, new string[] { "END", "END;" }, true);
+                        currentProc.Definition = ReadBlock(reader, new string[] { "BEGIN" }, new string[] { "END" }, true);
                         sb.Append(currentProc.Definition);
                     }
                     if (readingVariables && s.Trim() != "VAR") {
@@ -369,9 +367,9 @@ namespace NavisionIDE.Tools
                     break;
                 }
             }
-            // Returns readTo - startingPos characters starting after startingPos, which includes
-            // the stop character when one is found.
-            return text.Substring(startingPos + 1, readTo - startingPos);
+            // Returns the characters after startingPos up to the stop character, or to the end of
+            // the text when there is none, excluding the stop character.
+            return text.Substring(startingPos + 1, readTo - startingPos - 1);
         }
 
     }

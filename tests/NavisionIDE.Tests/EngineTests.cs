@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NavisionIDE.Interpreters;
@@ -51,7 +52,10 @@ namespace NavisionIDE.Tests
         [Fact]
         public void CodeSection_ProceduresListTheirParametersAndKeepWholeBodies_CodeViewReadsAsTheSource()
         {
-            NavisionSolution solution = SolutionOnDisk("Code", true, "Codeunit50001.txt", "P1_nested_begin.txt", "Combined50010-50012.txt");
+            // The inner block ends in END ELSE on a line that also holds END inside a longer word.
+            string endElse = Path.Combine(root, "P1_end_else.txt");
+            File.WriteAllText(endElse, File.ReadAllText(DataFile("P1_nested_begin.txt")).Replace("MODIFY;\r\n        END;", "MODIFY;\r\n        END ELSE MESSAGE('PENDING');"));
+            NavisionSolution solution = SolutionOnDisk("Code", true, "Codeunit50001.txt", endElse, "Combined50010-50012.txt");
 
             TreeNode initNo = solution.Objects["Codeunit000000050001"].Node.Nodes.Cast<TreeNode>().First(n => n.Text == "Code").Nodes.Cast<TreeNode>().First(n => n.Text == "InitNo");
             Assert.Equal(new[] { "VAR SampleCustomer@1000 : Record 50000", "NewNo@1001 : Code[20]" }, initNo.Nodes.Cast<TreeNode>().Select(n => n.Text));
