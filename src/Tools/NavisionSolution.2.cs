@@ -301,10 +301,12 @@ namespace NavisionIDE.Tools
             {
                 XmlSerializer xmlSer = new XmlSerializer(typeof(NavisionSolution));
 
-                FileStream fs = new FileStream(solutionFileName, FileMode.Open);
-                result = (NavisionSolution)xmlSer.Deserialize(fs);
+                using (FileStream fs = new FileStream(solutionFileName, FileMode.Open))
+                {
+                    result = (NavisionSolution)xmlSer.Deserialize(fs);
 
-                fs.Close();
+                    fs.Close();
+                }
             }
 
 
@@ -434,26 +436,31 @@ namespace NavisionIDE.Tools
                 this.CodeunitsNode.Nodes.Clear();
                 this.MenuSuitesNode.Nodes.Clear();
                 this.XmlPortsNode.Nodes.Clear();
+                this.DataportsNode.Nodes.Clear();
 
                 this.objects.Clear();
 
             }
             
             TextReader tr = new StreamReader(fileName, Encoding.GetEncoding(this.textEncoding));
-            // One file may hold several objects; each is added under its ObjectKey and a key that
-            // is already present makes Add throw.
-            List<NavisionObject> newObjects = NavisionObject.ReadObjectsA(tr, quickLoad, false);
-
-            foreach (NavisionObject n in newObjects)
+            try
             {
-                objects.Add(n.ObjectKey, n); 
-                n.BelongsToSolution = this;
-                n.AssignTreeNode(this); 
+                // One file may hold several objects; each is added under its ObjectKey and a key
+                // that is already present makes Add throw, after the file is closed.
+                List<NavisionObject> newObjects = NavisionObject.ReadObjectsA(tr, quickLoad, false);
+
+                foreach (NavisionObject n in newObjects)
+                {
+                    objects.Add(n.ObjectKey, n); 
+                    n.BelongsToSolution = this;
+                    n.AssignTreeNode(this); 
+                }
             }
-
-
-            tr.Close();
-            tr.Dispose();
+            finally
+            {
+                tr.Close();
+                tr.Dispose();
+            }
 
             tr = null;
         }
@@ -479,6 +486,7 @@ namespace NavisionIDE.Tools
             this.CodeunitsNode.Nodes.Clear();
             this.MenuSuitesNode.Nodes.Clear();
             this.XmlPortsNode.Nodes.Clear();
+            this.DataportsNode.Nodes.Clear();
 
             NavisionObject n;
 
@@ -783,9 +791,9 @@ namespace NavisionIDE.Tools
                 File.Delete(objectFileName);
             }
 
-            TreeNode groupNode = obj.Node.Parent; 
             if (obj.Node != null)
             {
+                TreeNode groupNode = obj.Node.Parent; 
                 groupNode.Nodes.Remove(obj.Node);
             }
 
