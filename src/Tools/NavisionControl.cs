@@ -116,7 +116,7 @@ namespace NavisionIDE.Tools
 						// plus the trigger name.
 						string propValue = Text.ReadBlock(blocks, i, new string[]{"BEGIN", "CASE"}, new string[]{"END"}, true, out i);
 						int iEqPos = block.IndexOf("=");
-						nc.Properties.Add("CODE::"+block.Substring(0, iEqPos), propValue);						
+						nc.Properties.Add("CODE::"+block.Substring(0, iEqPos).Trim(), propValue);						
 					}
 					else if(block != "" && block.Trim() != "}")
 					{

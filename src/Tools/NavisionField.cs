@@ -53,9 +53,8 @@ namespace NavisionIDE.Tools {
         [Browsable(false)]
         public string Definition {
             get { return definition; }
-            // Setting the definition reparses it and adds triggers to the existing dictionary, so
-            // setting it twice with the same text throws on duplicate keys.
-            set { definition = value; ParseDefinition(); }
+            // Setting the definition reparses it into a cleared trigger dictionary.
+            set { definition = value; Triggers.Clear(); ParseDefinition(); }
         }
 
         public string[] DefinitionLines {

@@ -1704,7 +1704,8 @@ namespace NavisionIDE.Tools
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.ObjectPropertiesText;
 
                     // ParseObjectProperties sets VersionList, and that setter walks Lines, so
-                    // Lines must already be populated at this point.
+                    // Lines is filled with the text read so far first.
+                    navisionObject.Lines = navisionObject.ObjectText.Split("\n".ToCharArray());
                     navisionObject.ParseObjectProperties();
 
                 }

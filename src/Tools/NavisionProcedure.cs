@@ -46,9 +46,8 @@ namespace NavisionIDE.Tools
 
             string line = firstLine.Trim();
 
-            // Any occurrence of "LOCAL" in the line marks the procedure local, including inside a
-            // name.
-            if (line.Contains("LOCAL"))
+            // A line that starts with the LOCAL keyword marks the procedure local.
+            if (line.StartsWith("LOCAL "))
             {
                 local = true;
             }
@@ -87,9 +86,9 @@ namespace NavisionIDE.Tools
             set
             {
                 definition = value;
-                // Setting the definition appends to Parameters (or Locals for a trigger's Rec)
-                // without clearing, so assigning it twice adds duplicate keys and Dictionary.Add
-                // throws.
+                // Parameters (or Locals for a trigger's Rec) are built anew from the definition.
+                Parameters.Clear();
+                Locals.Clear();
                 BuildParametersCollection();
             }
         }
