@@ -230,7 +230,7 @@ namespace NavisionIDE
         void ShowDependenciesPage(TreeNode node)
         {
             TabPageEx rt = new TabPageEx();
-            VewDependencyDetailsControl dtl = new VewDependencyDetailsControl();
+            ViewDependencyDetailsControl dtl = new ViewDependencyDetailsControl();
             dtl.Dock = DockStyle.Fill;
             dtl.SetSyntaxFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\Navision.syn");
             NavisionObject obj = node.Tag as NavisionObject;
@@ -744,7 +744,7 @@ namespace NavisionIDE
                             lvItem.BackColor = Color.White;
                             
                             lvItem.SourceLineNo = drs.SourceIndex + i;
-                            lvItem.DesinationLineNo = drs.DestIndex + i;
+                            lvItem.DestinationLineNo = drs.DestIndex + i;
                             string s1 = ((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line;
                             string s2 = ((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line;
                             lvItem.SubItems.Add(s1);
@@ -766,7 +766,7 @@ namespace NavisionIDE
                             lvItem.SubItems.Add(((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line);
 
                             this.diffList.Items.Add(lvItem);
-                            lvItem.DesinationLineNo = drs.DestIndex + i;
+                            lvItem.DestinationLineNo = drs.DestIndex + i;
 
                             DestinationlineNo++;
                             lvItem.ChangeType = drs.Status;
@@ -780,7 +780,7 @@ namespace NavisionIDE
                             lvItem = new ListViewItemEx(LineNoCount.ToString("00000"));
                             lvItem.BackColor = Color.Red;
                             lvItem.SourceLineNo = drs.SourceIndex + i;
-                            lvItem.DesinationLineNo = drs.DestIndex + i;
+                            lvItem.DestinationLineNo = drs.DestIndex + i;
                             string s1 = ((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line;
                             string s2 = ((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line;
                             lvItem.SubItems.Add(s1);
@@ -1011,14 +1011,14 @@ namespace NavisionIDE
             }
             else
             {
-                SourceLineNo = lvItem.DesinationLineNo;
+                SourceLineNo = lvItem.DestinationLineNo;
             };
 
-            if (lvItem.DesinationLineNo > 0)
+            if (lvItem.DestinationLineNo > 0)
             {
-                if (destCode.Document.Lines.Length > lvItem.DesinationLineNo + 1)
+                if (destCode.Document.Lines.Length > lvItem.DestinationLineNo + 1)
                 {
-                    DestinationLineno = lvItem.DesinationLineNo;
+                    DestinationLineno = lvItem.DestinationLineNo;
                 }
                 else
                 {

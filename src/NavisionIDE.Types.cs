@@ -16,7 +16,7 @@ namespace NavisionIDE
 		/// -1 means the row has no line on the source side, and stays so until a caller sets it.
 		/// </summary>
 		private int sourceLineNo = -1;
-		private int desinationLineNo = -1;
+		private int destinationLineNo = -1;
 		/// <summary>
 		/// Rows count as unchanged until the diff result sets another status.
 		/// </summary>
@@ -30,10 +30,10 @@ namespace NavisionIDE
 			set { sourceLineNo = value; }
 		}
 
-		public int DesinationLineNo
+		public int DestinationLineNo
 		{
-			get { return desinationLineNo; }
-			set { desinationLineNo = value; }
+			get { return destinationLineNo; }
+			set { destinationLineNo = value; }
 		}
 
 		public DifferenceEngine.DiffResultSpanStatus ChangeType

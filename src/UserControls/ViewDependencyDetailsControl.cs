@@ -11,11 +11,11 @@ namespace NavisionIDE
     /// Lists the objects an object depends on, one row per dependency and line, above the
     /// object's own text.
     /// </summary>
-    public partial class VewDependencyDetailsControl : UserControl
+    public partial class ViewDependencyDetailsControl : UserControl
     {
         NavisionObject navisionObject = null;
 
-        public VewDependencyDetailsControl()
+        public ViewDependencyDetailsControl()
         {
             InitializeComponent();
             depObjectSourceText.BreakPointBackColor = Color.Yellow;
@@ -79,7 +79,7 @@ namespace NavisionIDE
         }
     }
 
-    partial class VewDependencyDetailsControl
+    partial class ViewDependencyDetailsControl
     {
         private IContainer components = null;
 
@@ -228,12 +228,12 @@ namespace NavisionIDE
             this.splitContainer1.SplitterDistance = 214;
             this.splitContainer1.TabIndex = 1;
             // 
-            // VewDependencyDetailsControl
+            // ViewDependencyDetailsControl
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.splitContainer1);
-            this.Name = "VewDependencyDetailsControl";
+            this.Name = "ViewDependencyDetailsControl";
             this.Size = new Size(633, 394);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
