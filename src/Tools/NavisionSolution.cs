@@ -26,9 +26,9 @@ namespace NavisionIDE.Tools
         /// Sets only the name; folder and source stay unset until assigned or the object is
         /// deserialized.
         /// </summary>
-        public NavisionSolution(string SolutionName)
+        public NavisionSolution(string solutionName)
         {
-            this.solutionName = SolutionName;
+            this.solutionName = solutionName;
         }
 
         #endregion
@@ -37,7 +37,7 @@ namespace NavisionIDE.Tools
         private string solutionName;
         private string solutionFolder;
         private string basedOnNavisionVersion = "";
-        private DateTime datelLastUpdated = DateTime.Now;
+        private DateTime dateLastUpdated = DateTime.Now;
         private DateTime dateCreated = DateTime.Now;
 
         [XmlIgnore]
@@ -136,11 +136,11 @@ namespace NavisionIDE.Tools
         {
             get
             {
-                return datelLastUpdated;
+                return dateLastUpdated;
             }
             set
             {
-                this.datelLastUpdated = value;
+                this.dateLastUpdated = value;
             }
         }
 
@@ -691,8 +691,7 @@ namespace NavisionIDE.Tools
             projectFileName = solutionFileName; ;
 
             TextWriter tw = File.CreateText(solutionFileName);
-            Type theType = this.GetType();
-            XmlSerializer xmlSer = new XmlSerializer(theType);
+            XmlSerializer xmlSer = new XmlSerializer(this.GetType());
 
             xmlSer.Serialize(tw, this);
             tw.Close();
@@ -901,8 +900,8 @@ namespace NavisionIDE.Tools
             DirectoryInfo dir = new DirectoryInfo(this.solutionFolder + "\\Objects");
             string backupFolder = this.SolutionFolder + "\\Backup";
 
-            string hhmmss = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
-            backupFolder += "\\" + hhmmss;
+            string backupName = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
+            backupFolder += "\\" + backupName;
 
             DirectoryInfo backupDir = new DirectoryInfo(backupFolder);
             backupDir.Create();
@@ -911,7 +910,7 @@ namespace NavisionIDE.Tools
             {
                 fi.CopyTo(backupFolder + "\\" + fi.Name);
             }
-            System.Windows.Forms.MessageBox.Show(String.Format("Backup '{0}' has been created.", hhmmss));
+            System.Windows.Forms.MessageBox.Show(String.Format("Backup '{0}' has been created.", backupName));
          
         }
 
