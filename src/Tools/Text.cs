@@ -70,14 +70,14 @@ namespace NavisionIDE.Tools
                 // Tests a window of w.Length characters at every position from the end; for "END
                 // END" and "END" without wholeWord it counts 2.
                 for (int i = s.Length - 1; i >= 0; i--) {
-                    string ss = string.Empty;
+                    string window;
                     if (s.Length - i > w.Length) {
-                        ss = s.Substring(i, w.Length);
+                        window = s.Substring(i, w.Length);
                     } else {
-                        ss = s.Substring(i);
+                        window = s.Substring(i);
                     }
                     if (wholeWord) {
-                        if (ss == w) {
+                        if (window == w) {
                             // The whole-word test only accepts the listed neighbours: the line's
                             // start, a space or '=' before the word and its end, a space or ';'
                             // after it. A word inside a longer one, or followed by other
@@ -90,7 +90,7 @@ namespace NavisionIDE.Tools
                         }
                     }
                     else {
-                        if (ss.Contains(w)) {
+                        if (window.Contains(w)) {
                             result++;
                         }
                     }
@@ -247,7 +247,6 @@ namespace NavisionIDE.Tools
                         var index = s.IndexOf(":");
                         if (index > 0) {
                             string key = s.Substring(0, index).Trim();
-                            string value = s.Substring(index + 1).Trim();
                             // Keyed by the text before the first ':'; a repeated variable name
                             // throws in Add.
                             obj.Globals.Add(key, s.Trim());
@@ -343,7 +342,6 @@ namespace NavisionIDE.Tools
         }
 
         public static string LeftString(string text, int startingPos, char[] readToChars) {
-            string result = string.Empty;
             int readTo;
             for (readTo = startingPos; readTo >= 0; readTo--) {
                 if (Array.IndexOf(readToChars, text[readTo]) >= 0) {
@@ -360,7 +358,6 @@ namespace NavisionIDE.Tools
         }
 
         public static string RightString(string text, int startingPos, char[] readToChars) {
-            string result = string.Empty;
             int readTo;
             for (readTo = startingPos; readTo < text.Length; readTo++) {
                 if (Array.IndexOf(readToChars, text[readTo]) >= 0) {
