@@ -91,7 +91,6 @@ namespace NavisionIDE.Tools {
                 string line = definitionLines[i];
                 if (line.Trim().EndsWith("=BEGIN") || line.Trim().EndsWith("=VAR")) {
                     string code = Text.ReadBlock(definitionLines, i, new string[] { "BEGIN", "CASE" }, new string[] { "END" }, true, out i);
-                    int eqIndex = line.IndexOf("=");
                     // The trigger name is the text between the last ';' and the '=', so "
                     // Field=OnValidate=BEGIN" gives "Field" after the earlier '=' cut; for
                     // "...;OnValidate=BEGIN" it gives "OnValidate".

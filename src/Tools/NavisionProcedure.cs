@@ -137,9 +137,9 @@ namespace NavisionIDE.Tools
 
                     // The name ends one char before ':', which assumes a space before the colon,
                     // then is cut at '@'. A parameter without '@' or ':' makes Substring throw.
-                    string xx = item.Substring(0, item.IndexOf(':') - 1).Replace("VAR ", "");
-                    xx = xx.Substring(0, xx.IndexOf('@'));
-                    Parameters.Add(xx, item);
+                    string paramName = item.Substring(0, item.IndexOf(':') - 1).Replace("VAR ", "");
+                    paramName = paramName.Substring(0, paramName.IndexOf('@'));
+                    Parameters.Add(paramName, item);
                     
                 }
             }
