@@ -42,17 +42,16 @@ namespace NavisionIDE.Tools
 		public static NavisionControl ParseFromText(string sourceText)
 		{
 			NavisionControl nc = new NavisionControl();
-			string originalText = sourceText;
 			nc.ControlText = sourceText;
 			// Strips the outer braces and spaces so the id is the first thing on the first line.
 			sourceText = sourceText.Trim(" {}".ToCharArray());
-			string[] blocks = sourceText.Split("\n".ToCharArray());
-			for(int i = 0; i<blocks.Length; i++)
+			string[] lines = sourceText.Split("\n".ToCharArray());
+			for(int i = 0; i<lines.Length; i++)
 			{
-				string block = blocks[i];
+				string line = lines[i];
 				if(i == 0)
 				{
-					string[] fields = blocks[i].Split(";".ToCharArray());
+					string[] fields = lines[i].Split(";".ToCharArray());
 					nc.Id = int.Parse(fields[0].Trim());
 					nc.ControlType = fields[1].Trim();
 					// Default name is type plus id, for example "TextBox12", until a Name=
@@ -63,24 +62,23 @@ namespace NavisionIDE.Tools
 					nc.Width = int.Parse(fields[4].Trim());
 					nc.height = int.Parse(fields[5].Trim());
 					// The property after the position is read below like one on a later line.
-					block = blocks[i] = fields[6];
+					line = lines[i] = fields[6];
 				}
 				
 				// A Name= split keeps only the text between the first and second '=', so a name
 				// holding '=' is cut short.
-				if(block.Trim().StartsWith("Name="))
+				if(line.Trim().StartsWith("Name="))
 				{
-					nc.Name = block.Trim().Split("=".ToCharArray())[1];
+					nc.Name = line.Trim().Split("=".ToCharArray())[1];
 					continue;
 				}
-				else if(block.Trim().StartsWith("SourceExpr="))
+				else if(line.Trim().StartsWith("SourceExpr="))
 				{
-					if(block != "")
+					if(line != "")
 					{
-						string propertyLine = block.Trim("\n".ToCharArray()).Trim();
+						string propertyLine = line.Trim("\n".ToCharArray()).Trim();
 						int iEqPos = propertyLine.IndexOf("=");
 						// This branch has no check for '=', but StartsWith above guarantees one.
-						string propName = propertyLine.Substring(0, iEqPos);
 						string propValue = propertyLine.Substring(iEqPos + 1).TrimEnd("}".ToCharArray()).TrimEnd(";".ToCharArray());
 						nc.SourceExpression = propValue;
 					}
@@ -88,39 +86,39 @@ namespace NavisionIDE.Tools
 				}
 				else
 				{
-					if(block.Trim().StartsWith("MenuItems="))
+					if(line.Trim().StartsWith("MenuItems="))
 					{
 						// ReadBlock advances i past the lines it consumed, so the loop resumes
 						// after the block.
-						string propValue = Text.ReadBlock(blocks, i, "{", "}", false, out i);
+						string propValue = Text.ReadBlock(lines, i, "{", "}", false, out i);
 						nc.Properties.Add("MENUITEMS", propValue);
 					}
-					else if (block.Trim().StartsWith("CaptionML=["))
+					else if (line.Trim().StartsWith("CaptionML=["))
 					{
-						string propValue = Text.ReadBlock(blocks, i, new string[]{"CaptionML=["}, new string[]{"]"}, false, out i);
+						string propValue = Text.ReadBlock(lines, i, new string[]{"CaptionML=["}, new string[]{"]"}, false, out i);
 						nc.Properties.Add("CaptionML", propValue);
 					}
-					else if (block.Trim().StartsWith("OptionCaptionML=["))
+					else if (line.Trim().StartsWith("OptionCaptionML=["))
 					{
-						string propValue = Text.ReadBlock(blocks, i, new string[] { "OptionCaptionML=[" }, new string[] { "]" }, false, out i);
+						string propValue = Text.ReadBlock(lines, i, new string[] { "OptionCaptionML=[" }, new string[] { "]" }, false, out i);
 						nc.Properties.Add("OptionCaptionML", propValue);
 					}
-					else if (block.Trim().StartsWith("SubFormView=") && !block.Trim().StartsWith(";"))
+					else if (line.Trim().StartsWith("SubFormView=") && !line.Trim().StartsWith(";"))
 					{
 						// The SubFormView value is read only to skip its lines; it is not stored.
-						string propValue = Text.ReadBlock(blocks, i, new string[] { "SubFormView=" }, new string[] { ";" }, false, out i);
+						Text.ReadBlock(lines, i, new string[] { "SubFormView=" }, new string[] { ";" }, false, out i);
 					}
-					else if(block.Trim().EndsWith("=BEGIN") || block.Trim().EndsWith("=VAR"))
+					else if(line.Trim().EndsWith("=BEGIN") || line.Trim().EndsWith("=VAR"))
 					{
 						// Code triggers span many lines up to END; they are stored under "CODE::"
 						// plus the trigger name.
-						string propValue = Text.ReadBlock(blocks, i, new string[]{"BEGIN", "CASE"}, new string[]{"END"}, true, out i);
-						int iEqPos = block.IndexOf("=");
-						nc.Properties.Add("CODE::"+block.Substring(0, iEqPos).Trim(), propValue);						
+						string propValue = Text.ReadBlock(lines, i, new string[]{"BEGIN", "CASE"}, new string[]{"END"}, true, out i);
+						int iEqPos = line.IndexOf("=");
+						nc.Properties.Add("CODE::"+line.Substring(0, iEqPos).Trim(), propValue);						
 					}
-					else if(block != "" && block.Trim() != "}")
+					else if(line != "" && line.Trim() != "}")
 					{
-						string propertyLine = block.Trim("\n".ToCharArray()).Trim();
+						string propertyLine = line.Trim("\n".ToCharArray()).Trim();
 						int iEqPos = propertyLine.IndexOf("=");
 						if(iEqPos < 0)
 							continue;
