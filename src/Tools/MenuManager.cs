@@ -21,11 +21,12 @@ namespace NavisionIDE.Tools
 				}
 				if (sourceToolStripItem is ToolStripMenuItem)
 				{
-					ClonableToolStripMenuItem ti = (sourceToolStripItem as ClonableToolStripMenuItem).Clone();
+					ClonableToolStripMenuItem sourceMenuItem = sourceToolStripItem as ClonableToolStripMenuItem;
+					ClonableToolStripMenuItem ti = sourceMenuItem.Clone();
 					target.Items.Add(ti);
-					if ((sourceToolStripItem as ClonableToolStripMenuItem).DropDownItems.Count > 0)
+					if (sourceMenuItem.DropDownItems.Count > 0)
 					{
-						CloneDropDownItems((sourceToolStripItem as ClonableToolStripMenuItem).DropDownItems, ti.DropDownItems);
+						CloneDropDownItems(sourceMenuItem.DropDownItems, ti.DropDownItems);
 					}
 				}
 			}
@@ -41,11 +42,12 @@ namespace NavisionIDE.Tools
 				}
 				if (sourceToolStripItem is ToolStripMenuItem)
 				{
-					ClonableToolStripMenuItem ti = (sourceToolStripItem as ClonableToolStripMenuItem).Clone();
+					ClonableToolStripMenuItem sourceMenuItem = sourceToolStripItem as ClonableToolStripMenuItem;
+					ClonableToolStripMenuItem ti = sourceMenuItem.Clone();
 					target.Add(ti);
-					if ((sourceToolStripItem as ClonableToolStripMenuItem).DropDownItems.Count > 0)
+					if (sourceMenuItem.DropDownItems.Count > 0)
 					{
-						CloneDropDownItems((sourceToolStripItem as ClonableToolStripMenuItem).DropDownItems, ti.DropDownItems);
+						CloneDropDownItems(sourceMenuItem.DropDownItems, ti.DropDownItems);
 					}
 				}
 			}
