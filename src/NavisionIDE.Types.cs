@@ -22,7 +22,7 @@ namespace NavisionIDE
 		/// </summary>
 		private DifferenceEngine.DiffResultSpanStatus changeType = DiffResultSpanStatus.NoChange;
 
-		public ListViewItemEx(string Text) : base(Text) { }
+		public ListViewItemEx(string text) : base(text) { }
 
 		public int SourceLineNo
 		{
@@ -53,9 +53,9 @@ namespace NavisionIDE
 		private TreeNode relatedNode = null;
 		private NavisionSolution navisionSolution = null;
 
-		public TabPageEx(string Text) 
+		public TabPageEx(string text) 
 		{
-			this.Title = Text;
+			this.Title = text;
 		}
 		
 		public TabPageEx() {}
@@ -86,9 +86,9 @@ namespace NavisionIDE
 	{
 		private NavisionSolution navisionSolution = null;
 
-		public NavigationPanePageEx(string Text) 
+		public NavigationPanePageEx(string text) 
 		{
-			this.Text = Text;
+			this.Text = text;
 		}
 
 		public NavigationPanePageEx() { }
