@@ -81,15 +81,15 @@ namespace NavisionIDE.Interpreters
                 string line = str.Trim().TrimEnd(";".ToCharArray());
                 if (line.StartsWith("Width="))
                 {
-                    int ls = line.IndexOf("=");
-                    string sValue = line.Substring(ls + 1);
+                    int equalsIndex = line.IndexOf("=");
+                    string sValue = line.Substring(equalsIndex + 1);
                     string sRes = sValue.TrimEnd(';');
                     width = int.Parse(sRes);
                 }
                 if (line.StartsWith("Height="))
                 {
-                    int ls = line.IndexOf("=");
-                    string sValue = line.Substring(ls + 1);
+                    int equalsIndex = line.IndexOf("=");
+                    string sValue = line.Substring(equalsIndex + 1);
                     string sRes = sValue.TrimEnd(';');
                     height = int.Parse(sRes);
                 }
@@ -106,17 +106,16 @@ namespace NavisionIDE.Interpreters
                 string[] langCaption = caption.Split('\n');
                 foreach (string str in langCaption)
                 {
-                    string lString = str;
-                    string xx = lString.Trim(' ', ';');
-                    int ls = xx.IndexOf("=");
-                    string yy = xx.Substring(0, ls);
-                    if (yy == "ENU")
+                    string entry = str.Trim(' ', ';');
+                    int equalsIndex = entry.IndexOf("=");
+                    string language = entry.Substring(0, equalsIndex);
+                    if (language == "ENU")
                     {
-                        title = xx.Substring(ls + 1);
+                        title = entry.Substring(equalsIndex + 1);
                         break;
                     }
                     else
-                        if (title == "") title = xx.Substring(ls + 1);
+                        if (title == "") title = entry.Substring(equalsIndex + 1);
                 }
             }
             // Falls back to the object name when there is no caption or every entry had empty
@@ -302,7 +301,7 @@ namespace NavisionIDE.Interpreters
                             parentNavisionControl = _object.UIControls[parentControl];
                         }
 
-                        string caption1 = "";
+                        string buttonCaption = "";
                         if (ctrl.Properties.ContainsKey("CaptionML"))
                         {
                             string caption = ctrl.Properties["CaptionML"].Trim().Replace("CaptionML=", "");
@@ -310,33 +309,32 @@ namespace NavisionIDE.Interpreters
                             string[] langCaption = caption.Split('\n');
                             foreach (string str in langCaption)
                             {
-                                string lString = str;
-                                string xx = lString.Trim(' ', ';');
-                                int ls = xx.IndexOf("=");
-                                string yy = xx.Substring(0, ls);
-                                if (yy == "ENU")
+                                string entry = str.Trim(' ', ';');
+                                int equalsIndex = entry.IndexOf("=");
+                                string language = entry.Substring(0, equalsIndex);
+                                if (language == "ENU")
                                 {
-                                    caption1 = xx.Substring(ls + 1);
+                                    buttonCaption = entry.Substring(equalsIndex + 1);
                                     break;
                                 }
                                 else
-                                    if (caption1 == "") caption1 = xx.Substring(ls + 1);
+                                    if (buttonCaption == "") buttonCaption = entry.Substring(equalsIndex + 1);
                             }
                         }
                         // Stock captions for standard actions; when several match, the last check
                         // that matches wins, so LookupOK beats LookupCancel and FormHelp.
-                        if (caption1 == "" && ctrl.Properties.ContainsKey("PushAction"))
+                        if (buttonCaption == "" && ctrl.Properties.ContainsKey("PushAction"))
                         {
-                            if (ctrl.Properties["PushAction"].Contains("FormHelp")) caption1 = "Help";
-                            if (ctrl.Properties["PushAction"].Contains("LookupCancel")) caption1 = "No";
-                            if (ctrl.Properties["PushAction"].Contains("LookupOK")) caption1 = "Yes";
+                            if (ctrl.Properties["PushAction"].Contains("FormHelp")) buttonCaption = "Help";
+                            if (ctrl.Properties["PushAction"].Contains("LookupCancel")) buttonCaption = "No";
+                            if (ctrl.Properties["PushAction"].Contains("LookupOK")) buttonCaption = "Yes";
                         }
 
                         Button btn = new Button();
                         // The control's source text rides in Tag so button_Click can show it.
                         btn.Tag = ctrl.ControlText;
 
-                        btn.Text = caption1;
+                        btn.Text = buttonCaption;
 
                         try
                         {
