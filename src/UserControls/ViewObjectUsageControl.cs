@@ -85,7 +85,7 @@ namespace NavisionIDE.UserControls
                             // The text is split on '\n' alone, so a "\r\n" ending stays on each
                             // line. Index lineNumber - 1 turns the one-based usage line into an
                             // array index.
-                            String[] s = solution.Objects[objDep.ObjectKey].ObjectText.Split("\n".ToCharArray());
+                            String[] lines = solution.Objects[objDep.ObjectKey].ObjectText.Split("\n".ToCharArray());
                             if (objDep.DependsOnObject == null)
                             {
                                 item = new ListViewItem(objDep.ObjectKey + " \"" + objDep.ObjectName + "\"");
@@ -97,7 +97,7 @@ namespace NavisionIDE.UserControls
                             // Padding to five digits makes the column sort and align as text. For
                             // example, 12 becomes "00012".
                             item.SubItems.Add(lineNumber.ToString("00000"));
-                            item.SubItems.Add(s[lineNumber - 1]);
+                            item.SubItems.Add(lines[lineNumber - 1]);
                             item.Tag = objDep;
                             if (objDep.DependsOnObject != null)
                                 item.Group = dependencyDetailsList.Groups[objDep.DependsOnObject.ObjectType];
@@ -169,8 +169,8 @@ namespace NavisionIDE.UserControls
         private void ApplyChanges()
         {
             Fireball.Windows.Forms.CodeEditorControl editor = depObjectSourceText;
-            NavisionObject nfo = editor.Tag as NavisionObject;
-            nfo.ObjectText = editor.Document.Text;
+            NavisionObject editedObject = editor.Tag as NavisionObject;
+            editedObject.ObjectText = editor.Document.Text;
             btnSaveChanges.Enabled = false;
         }
 
