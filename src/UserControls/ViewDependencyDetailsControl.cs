@@ -32,7 +32,7 @@ namespace NavisionIDE
         {
             this.navisionObject = navisionObject;
             depObjectSourceText.Document.Text = navisionObject.ObjectText;
-            vewDependencyPageCaption.Text = string.Format("Dependencies of ({0} \"{1}\")", navisionObject.ObjectType, navisionObject.ObjectName);
+            viewDependencyPageCaption.Text = string.Format("Dependencies of ({0} \"{1}\")", navisionObject.ObjectType, navisionObject.ObjectName);
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace NavisionIDE
             ListViewGroup listViewGroup4 = new ListViewGroup("Reports", HorizontalAlignment.Left);
             ListViewGroup listViewGroup5 = new ListViewGroup("Dataports", HorizontalAlignment.Left);
             ListViewGroup listViewGroup6 = new ListViewGroup("XMLPorts", HorizontalAlignment.Left);
-            this.vewDependencyPageCaption = new Ascend.Windows.Forms.GradientCaption();
+            this.viewDependencyPageCaption = new Ascend.Windows.Forms.GradientCaption();
             this.depObjectSourceText = new Fireball.Windows.Forms.CodeEditorControl();
             this.dependencyDetailsList = new ListView();
             this.columnHeader1 = new ColumnHeader();
@@ -113,19 +113,19 @@ namespace NavisionIDE
             this.splitContainer1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // vewDependencyPageCaption
+            // viewDependencyPageCaption
             // 
-            this.vewDependencyPageCaption.AntiAlias = true;
-            this.vewDependencyPageCaption.Border = new Ascend.Border(2);
-            this.vewDependencyPageCaption.BorderColor = new Ascend.BorderColor(Color.Navy);
-            this.vewDependencyPageCaption.Dock = DockStyle.Top;
-            this.vewDependencyPageCaption.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(186)));
-            this.vewDependencyPageCaption.ImageKey = null;
-            this.vewDependencyPageCaption.Location = new Point(0, 0);
-            this.vewDependencyPageCaption.Name = "vewDependencyPageCaption";
-            this.vewDependencyPageCaption.Size = new Size(633, 24);
-            this.vewDependencyPageCaption.TabIndex = 12;
-            this.vewDependencyPageCaption.Text = "Dependency Details";
+            this.viewDependencyPageCaption.AntiAlias = true;
+            this.viewDependencyPageCaption.Border = new Ascend.Border(2);
+            this.viewDependencyPageCaption.BorderColor = new Ascend.BorderColor(Color.Navy);
+            this.viewDependencyPageCaption.Dock = DockStyle.Top;
+            this.viewDependencyPageCaption.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(186)));
+            this.viewDependencyPageCaption.ImageKey = null;
+            this.viewDependencyPageCaption.Location = new Point(0, 0);
+            this.viewDependencyPageCaption.Name = "viewDependencyPageCaption";
+            this.viewDependencyPageCaption.Size = new Size(633, 24);
+            this.viewDependencyPageCaption.TabIndex = 12;
+            this.viewDependencyPageCaption.Text = "Dependency Details";
             // 
             // depObjectSourceText
             // 
@@ -219,7 +219,7 @@ namespace NavisionIDE
             // splitContainer1.Panel1
             // 
             this.splitContainer1.Panel1.Controls.Add(this.dependencyDetailsList);
-            this.splitContainer1.Panel1.Controls.Add(this.vewDependencyPageCaption);
+            this.splitContainer1.Panel1.Controls.Add(this.viewDependencyPageCaption);
             // 
             // splitContainer1.Panel2
             // 
@@ -241,7 +241,7 @@ namespace NavisionIDE
             this.ResumeLayout(false);
         }
 
-        private Ascend.Windows.Forms.GradientCaption vewDependencyPageCaption;
+        private Ascend.Windows.Forms.GradientCaption viewDependencyPageCaption;
         private Fireball.Windows.Forms.CodeEditorControl depObjectSourceText;
         private ListView dependencyDetailsList;
         private ColumnHeader columnHeader1;

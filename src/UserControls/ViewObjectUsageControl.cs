@@ -31,7 +31,7 @@ namespace NavisionIDE.UserControls
             depObjectSourceText.Tag = navisionObject;
             // Loading the text fires TextChanged; only later user edits should enable saving.
             btnSaveChanges.Enabled = false;
-            vewDependencyPageCaption.Text = string.Format("Object usage for ({0} \"{1}\")", navisionObject.ObjectType, navisionObject.ObjectName);
+            viewDependencyPageCaption.Text = string.Format("Object usage for ({0} \"{1}\")", navisionObject.ObjectType, navisionObject.ObjectName);
         }
 
         public void SetNavisionObject(NavisionField navisionField)
@@ -43,7 +43,7 @@ namespace NavisionIDE.UserControls
             depObjectSourceText.Document.Text = string.Format("Field \"{0}\".\"{1}\" usage.", navisionObject.ObjectName, navisionField.FieldName);
             // The caption is no object text, so loading it leaves Save Changes disabled.
             btnSaveChanges.Enabled = false;
-            vewDependencyPageCaption.Text = string.Format("Field \"{0}\".\"{1}\" usage.", navisionObject.ObjectName, navisionField.FieldName);
+            viewDependencyPageCaption.Text = string.Format("Field \"{0}\".\"{1}\" usage.", navisionObject.ObjectName, navisionField.FieldName);
         }
 
         public void SetSyntaxFile(String syntaxFileName)
@@ -65,7 +65,7 @@ namespace NavisionIDE.UserControls
         /// </summary>
         public void SetFindResults(NavisionSolution solution, string textToFind, SortedDictionary<string, ObjectDependency> found)
         {
-            vewDependencyPageCaption.Text = string.Format("Text \"{0}\" found in solution {1}", textToFind, solution.SolutionName);
+            viewDependencyPageCaption.Text = string.Format("Text \"{0}\" found in solution {1}", textToFind, solution.SolutionName);
             SetWhereIsUsedList(solution, found);
         }
 
@@ -207,7 +207,7 @@ namespace NavisionIDE.UserControls
             ListViewGroup listViewGroup4 = new ListViewGroup("Reports", HorizontalAlignment.Left);
             ListViewGroup listViewGroup5 = new ListViewGroup("Dataports", HorizontalAlignment.Left);
             ListViewGroup listViewGroup6 = new ListViewGroup("XMLPorts", HorizontalAlignment.Left);
-            this.vewDependencyPageCaption = new Ascend.Windows.Forms.GradientCaption();
+            this.viewDependencyPageCaption = new Ascend.Windows.Forms.GradientCaption();
             this.columnHeader6 = new ColumnHeader();
             this.syntaxDocument1 = new Fireball.Syntax.SyntaxDocument(this.components);
             this.depObjectSourceText = new Fireball.Windows.Forms.CodeEditorControl();
@@ -223,19 +223,19 @@ namespace NavisionIDE.UserControls
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // vewDependencyPageCaption
+            // viewDependencyPageCaption
             // 
-            this.vewDependencyPageCaption.AntiAlias = true;
-            this.vewDependencyPageCaption.Border = new Ascend.Border(2);
-            this.vewDependencyPageCaption.BorderColor = new Ascend.BorderColor(Color.Navy);
-            this.vewDependencyPageCaption.Dock = DockStyle.Top;
-            this.vewDependencyPageCaption.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(186)));
-            this.vewDependencyPageCaption.ImageKey = null;
-            this.vewDependencyPageCaption.Location = new Point(0, 0);
-            this.vewDependencyPageCaption.Name = "vewDependencyPageCaption";
-            this.vewDependencyPageCaption.Size = new Size(633, 24);
-            this.vewDependencyPageCaption.TabIndex = 12;
-            this.vewDependencyPageCaption.Text = "Dependency Details";
+            this.viewDependencyPageCaption.AntiAlias = true;
+            this.viewDependencyPageCaption.Border = new Ascend.Border(2);
+            this.viewDependencyPageCaption.BorderColor = new Ascend.BorderColor(Color.Navy);
+            this.viewDependencyPageCaption.Dock = DockStyle.Top;
+            this.viewDependencyPageCaption.Font = new Font("Segoe UI", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(186)));
+            this.viewDependencyPageCaption.ImageKey = null;
+            this.viewDependencyPageCaption.Location = new Point(0, 0);
+            this.viewDependencyPageCaption.Name = "viewDependencyPageCaption";
+            this.viewDependencyPageCaption.Size = new Size(633, 24);
+            this.viewDependencyPageCaption.TabIndex = 12;
+            this.viewDependencyPageCaption.Text = "Dependency Details";
             // 
             // columnHeader6
             // 
@@ -337,7 +337,7 @@ namespace NavisionIDE.UserControls
             // splitContainer1.Panel1
             // 
             this.splitContainer1.Panel1.Controls.Add(this.dependencyDetailsList);
-            this.splitContainer1.Panel1.Controls.Add(this.vewDependencyPageCaption);
+            this.splitContainer1.Panel1.Controls.Add(this.viewDependencyPageCaption);
             // 
             // splitContainer1.Panel2
             // 
@@ -383,7 +383,7 @@ namespace NavisionIDE.UserControls
             this.ResumeLayout(false);
         }
 
-        private Ascend.Windows.Forms.GradientCaption vewDependencyPageCaption;
+        private Ascend.Windows.Forms.GradientCaption viewDependencyPageCaption;
         private ColumnHeader columnHeader6;
         private Fireball.Syntax.SyntaxDocument syntaxDocument1;
         private Fireball.Windows.Forms.CodeEditorControl depObjectSourceText;
