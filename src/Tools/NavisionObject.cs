@@ -28,8 +28,8 @@ namespace NavisionIDE.Tools
         [Browsable(false)]
         private string objectPropertiesText;
         private string versionList;
-        private DateTime modificationdDate;
-        private string modificationdTime;
+        private DateTime modificationDate;
+        private string modificationTime;
         private bool modified = false;
         private bool hasChanges = false;
         private bool suspended = false;
@@ -269,21 +269,21 @@ namespace NavisionIDE.Tools
         /// <summary>
         /// Gets or sets the object's last modificationdate.
         /// </summary>
-        /// <value>The modificationd date.</value>
+        /// <value>The modification date.</value>
         public DateTime ModificationDate
         {
-            get { return modificationdDate; }
-            set { modificationdDate = value; }
+            get { return modificationDate; }
+            set { modificationDate = value; }
         }
 
         /// <summary>
         /// Gets or sets the object's last modification time.
         /// </summary>
-        /// <value>The modificationd time.</value>
+        /// <value>The modification time.</value>
         public string ModificationTime
         {
-            get { return modificationdTime; }
-            set { modificationdTime = value; }
+            get { return modificationTime; }
+            set { modificationTime = value; }
         }
 
 
