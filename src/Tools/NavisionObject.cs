@@ -1489,7 +1489,7 @@ namespace NavisionIDE.Tools
             TreeNode codeNode = objectNode.Nodes.Add("Code");
             codeNode.Tag = navisionObject;
 
-            TreeNode triggerNode = codeNode.Nodes.Add("Globals");
+            TreeNode globalsNode = codeNode.Nodes.Add("Globals");
             TreeNode proceduresNode = codeNode.Nodes.Add("Procedures");
             TreeNode localsNode = codeNode.Nodes.Add("Local Procedures");
 
@@ -1559,7 +1559,7 @@ namespace NavisionIDE.Tools
                 }
                 if (strline.Trim().StartsWith("CODE"))
                 {
-                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, triggerNode, localsNode, proceduresNode);
+                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, globalsNode, localsNode, proceduresNode);
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.CodeText;
 
                 }
@@ -1656,7 +1656,7 @@ namespace NavisionIDE.Tools
             TreeNode codeNode = objectNode.Nodes.Add("Code");
             codeNode.Tag = navisionObject;
 
-            TreeNode triggerNode = codeNode.Nodes.Add("Globals");
+            TreeNode globalsNode = codeNode.Nodes.Add("Globals");
             TreeNode proceduresNode = codeNode.Nodes.Add("Procedures");
             TreeNode localsNode = codeNode.Nodes.Add("Local Procedures");
 
@@ -1716,7 +1716,7 @@ namespace NavisionIDE.Tools
                 }
                 if (strline.Trim() == "CODE")
                 {
-                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, triggerNode, localsNode, proceduresNode);
+                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, globalsNode, localsNode, proceduresNode);
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.CodeText;
                 }
             }
@@ -1886,7 +1886,7 @@ namespace NavisionIDE.Tools
             TreeNode codeNode = objectNode.Nodes.Add("Code");
             codeNode.Tag = navisionObject;
 
-            TreeNode triggerNode = codeNode.Nodes.Add("Globals");
+            TreeNode globalsNode = codeNode.Nodes.Add("Globals");
             TreeNode proceduresNode = codeNode.Nodes.Add("Procedures");
             TreeNode localsNode = codeNode.Nodes.Add("Local Procedures");
 
@@ -1945,7 +1945,7 @@ namespace NavisionIDE.Tools
                 // The call matches a CODE line through Text.ContainsMany rather than StartsWith.
                 if (Text.ContainsMany(strline, new string[] { "CODE" }, true))
                 {
-                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, triggerNode, localsNode, proceduresNode);
+                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, globalsNode, localsNode, proceduresNode);
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.CodeText;
                 }
                 if (strline.Trim() == "CONTROLS")
@@ -2017,7 +2017,7 @@ namespace NavisionIDE.Tools
             TreeNode codeNode = objectNode.Nodes.Add("Code");
             codeNode.Tag = navisionObject;
 
-            TreeNode triggerNode = codeNode.Nodes.Add("Globals");
+            TreeNode globalsNode = codeNode.Nodes.Add("Globals");
             TreeNode proceduresNode = codeNode.Nodes.Add("Procedures");
             TreeNode localsNode = codeNode.Nodes.Add("Local Procedures");
 
@@ -2068,7 +2068,7 @@ namespace NavisionIDE.Tools
                 }
                 if (strline.Trim().StartsWith("CODE"))
                 {
-                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, triggerNode, localsNode, proceduresNode);
+                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, globalsNode, localsNode, proceduresNode);
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.CodeText;
                 }
             }
@@ -2098,7 +2098,7 @@ namespace NavisionIDE.Tools
             TreeNode codeNode = objectNode.Nodes.Add("Code");
             codeNode.Tag = navisionObject;
 
-            TreeNode triggerNode = codeNode.Nodes.Add("Globals");
+            TreeNode globalsNode = codeNode.Nodes.Add("Globals");
             TreeNode proceduresNode = codeNode.Nodes.Add("Procedures");
             TreeNode localsNode = codeNode.Nodes.Add("Local Procedures");
 
@@ -2149,7 +2149,7 @@ namespace NavisionIDE.Tools
                 }
                 if (strline.Trim().StartsWith("CODE"))
                 {
-                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, triggerNode, localsNode, proceduresNode);
+                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, globalsNode, localsNode, proceduresNode);
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.CodeText;
                 }
             }
@@ -2179,7 +2179,7 @@ namespace NavisionIDE.Tools
             TreeNode codeNode = objectNode.Nodes.Add("Code");
             codeNode.Tag = navisionObject;
 
-            TreeNode triggerNode = codeNode.Nodes.Add("Globals");
+            TreeNode globalsNode = codeNode.Nodes.Add("Globals");
             TreeNode proceduresNode = codeNode.Nodes.Add("Procedures");
             TreeNode localsNode = codeNode.Nodes.Add("Local Procedures");
 
@@ -2230,7 +2230,7 @@ namespace NavisionIDE.Tools
                 }
                 if (strline.Trim().StartsWith("CODE"))
                 {
-                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, triggerNode, localsNode, proceduresNode);
+                    navisionObject.CodeText = Text.ReadCodeBlock(reader, "{", "}", navisionObject, globalsNode, localsNode, proceduresNode);
                     navisionObject.ObjectText = navisionObject.ObjectText + navisionObject.CodeText;
                 }
             }
