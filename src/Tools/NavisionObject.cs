@@ -2734,13 +2734,13 @@ namespace NavisionIDE.Tools
             {
                 if (proc.IsTrigger)
                 {
-                    TreeNode tnode = trigsRootNode.Nodes.Add(proc.Name);
+                    TreeNode triggerNode = trigsRootNode.Nodes.Add(proc.Name);
 
-                    tnode.Tag = proc;
+                    triggerNode.Tag = proc;
 
                     foreach (string pr in proc.Parameters.Values)
                     {
-                        tnode.Nodes.Add(pr);
+                        triggerNode.Nodes.Add(pr);
                     }
                 }
             }
@@ -2757,19 +2757,17 @@ namespace NavisionIDE.Tools
                     TreeNode fieldsRootNode = node.Nodes.Add("Fields");
                     fieldsRootNode.Tag = this;
 
-                    foreach (int o in this.Fields.Keys)
+                    foreach (int i in this.Fields.Keys)
                     {
-                        int i = o;
                         NavisionField field = this.Fields[i];
 
                         TreeNode fieldNode = fieldsRootNode.Nodes.Add(string.Format("{0} ({1}, {2})", field.FieldName, field.FieldId, field.FieldType));
                         fieldNode.Tag = field;
 
-                        foreach (NavisionProcedure proc in field.Triggers.Values)
+                        foreach (NavisionProcedure fieldTrigger in field.Triggers.Values)
                         {
-                            NavisionProcedure fieldTrigger = proc;
-                            TreeNode trnode = fieldNode.Nodes.Add(fieldTrigger.Name);
-                            trnode.Tag = fieldTrigger;
+                            TreeNode triggerNode = fieldNode.Nodes.Add(fieldTrigger.Name);
+                            triggerNode.Tag = fieldTrigger;
                         }
                     }
                     break;
@@ -2791,18 +2789,18 @@ namespace NavisionIDE.Tools
                     break;
             }
 
-            TreeNode globalsRootNode = node.Nodes.Add("Code");
-            globalsRootNode.Tag = this;
+            TreeNode codeRootNode = node.Nodes.Add("Code");
+            codeRootNode.Tag = this;
 
             if (this.objectType.ToLower() != "menusuite")
             {
-                TreeNode globalsNode = globalsRootNode.Nodes.Add("Globals");
+                TreeNode globalsNode = codeRootNode.Nodes.Add("Globals");
                 foreach (object s in this.globals.Values)
                 {
                     // Values in Globals are cast to string. Any other value type throws
                     // InvalidCastException here.
-                    string strProc = (string)s;
-                    TreeNode strNode = globalsNode.Nodes.Add(strProc);
+                    string declaration = (string)s;
+                    globalsNode.Nodes.Add(declaration);
                 }
             }
 
@@ -2812,7 +2810,7 @@ namespace NavisionIDE.Tools
             {
                 if (proc.IsTrigger == false)
                 {
-                    TreeNode procNode = globalsRootNode.Nodes.Add(proc.Name);
+                    TreeNode procNode = codeRootNode.Nodes.Add(proc.Name);
 
                     procNode.Tag = proc;
 
