@@ -638,7 +638,6 @@ namespace NavisionIDE.Tools
             int missingTables = 1;
             ObjectDependency dependency = null;
 
-            string lastLine = "";
             int tableNo = 0;
 
             ProgressDialog progressDialog = null;
@@ -857,9 +856,8 @@ namespace NavisionIDE.Tools
                     dependency = new ObjectDependency();
                     // Table relations refer to tables by name, so all objects in the solution are
                     // searched for a table with exactly this name. The first match wins.
-                    foreach (NavisionObject obj in solution.Objects.Values)
+                    foreach (NavisionObject table in solution.Objects.Values)
                     {
-                        NavisionObject table = obj;
                         if (table.ObjectName == tableName && table.ObjectType == "Table")
                         {
                             objectFound = table;
@@ -984,9 +982,8 @@ namespace NavisionIDE.Tools
                         NavisionSolution solution = this.belongsToSolution;
                         NavisionObject objectFound = null;
                         dependency = new ObjectDependency();
-                        foreach (NavisionObject obj in solution.Objects.Values)
+                        foreach (NavisionObject table in solution.Objects.Values)
                         {
-                            NavisionObject table = obj;
                             if (table.ObjectName == objectName && table.ObjectType == "Table")
                             {
                                 objectFound = table;
@@ -1047,13 +1044,12 @@ namespace NavisionIDE.Tools
                         NavisionSolution solution = this.belongsToSolution;
                         NavisionObject objectFound = null;
                         dependency = new ObjectDependency();
-                        foreach (NavisionObject obj in solution.Objects.Values)
+                        foreach (NavisionObject form in solution.Objects.Values)
                         {
-                            NavisionObject table = obj;
-                            if (table.ObjectName == objectName && table.ObjectType == "Form")
+                            if (form.ObjectName == objectName && form.ObjectType == "Form")
                             {
-                                objectFound = table;
-                                dependency.ObjectKey = table.ObjectKey;
+                                objectFound = form;
+                                dependency.ObjectKey = form.ObjectKey;
                                 break;
                             }
                         }
@@ -1110,13 +1106,12 @@ namespace NavisionIDE.Tools
                         NavisionSolution solution = this.belongsToSolution;
                         NavisionObject objectFound = null;
                         dependency = new ObjectDependency();
-                        foreach (NavisionObject obj in solution.Objects.Values)
+                        foreach (NavisionObject form in solution.Objects.Values)
                         {
-                            NavisionObject table = obj;
-                            if (table.ObjectName == objectName && table.ObjectType == "Form")
+                            if (form.ObjectName == objectName && form.ObjectType == "Form")
                             {
-                                objectFound = table;
-                                dependency.ObjectKey = table.ObjectKey;
+                                objectFound = form;
+                                dependency.ObjectKey = form.ObjectKey;
                                 break;
                             }
                         }
@@ -1243,10 +1238,10 @@ namespace NavisionIDE.Tools
                     {
                         // The quoted name is searched in the whole line rather than only in the
                         // parenthesised part. The first quoted text on the line is used.
-                        Match namematch = Regex.Match(line, "[\"'][^+]*?['\"]");
-                        if (namematch.Success)
+                        Match nameMatch = Regex.Match(line, "[\"'][^+]*?['\"]");
+                        if (nameMatch.Success)
                         {
-                            tableName = namematch.Value.Replace("\"", "");
+                            tableName = nameMatch.Value.Replace("\"", "");
                         }
                     }
                     else
@@ -1257,9 +1252,8 @@ namespace NavisionIDE.Tools
                     NavisionSolution solution = this.belongsToSolution;
                     NavisionObject objectFound = null;
                     dependency = new ObjectDependency();
-                    foreach (NavisionObject obj in solution.Objects.Values)
+                    foreach (NavisionObject table in solution.Objects.Values)
                     {
-                        NavisionObject table = obj;
                         if (table.ObjectName == tableName && table.ObjectType == "Table")
                         {
                             objectFound = table;
@@ -1318,7 +1312,6 @@ namespace NavisionIDE.Tools
                         ObjectDependency existingDependency = Dependencies[dependency.ObjectKey];
                         existingDependency.WhereIsUsed.Add(currentLine);
                     }
-                lastLine = line;
 
                 currentLine++;
             }
