@@ -635,7 +635,6 @@ namespace NavisionIDE.Tools
             // split on "\n".
             string[] lines = this.objectText.Split("\n".ToCharArray());
             int currentLine = 1;
-            int missingTables = 1;
             ObjectDependency dependency = null;
 
             int tableNo = 0;
@@ -874,7 +873,6 @@ namespace NavisionIDE.Tools
                             dependency.ObjectKey = "Table \"" + missingTableId.ToString() + "\"";
                         else
                             dependency.ObjectKey = "Table \"" + tableName + "\"";
-                        missingTables++;
                     }
                     else
                     {
@@ -936,7 +934,6 @@ namespace NavisionIDE.Tools
                             dependency.ObjectKey = "Table \"" + missingTableId.ToString() + "\"";
                         else
                             dependency.ObjectKey = "Table \"" + tableName + "\"";
-                        missingTables++;
                     }
                     else
                     {
@@ -998,7 +995,6 @@ namespace NavisionIDE.Tools
                                 dependency.ObjectKey = "Table \"" + missingTableId.ToString() + "\"";
                             else
                                 dependency.ObjectKey = "Table \"" + objectName + "\"";
-                            missingTables++;
                         }
                         else
                         {
@@ -1060,7 +1056,6 @@ namespace NavisionIDE.Tools
                                 dependency.ObjectKey = "Form \"" + missingTableId.ToString() + "\"";
                             else
                                 dependency.ObjectKey = "Form \"" + objectName + "\"";
-                            missingTables++;
                         }
                         else
                         {
@@ -1122,7 +1117,6 @@ namespace NavisionIDE.Tools
                                 dependency.ObjectKey = "Form \"" + missingTableId.ToString() + "\"";
                             else
                                 dependency.ObjectKey = "Form \"" + objectName + "\"";
-                            missingTables++;
                         }
                         else
                         {
@@ -1267,7 +1261,6 @@ namespace NavisionIDE.Tools
                             dependency.ObjectKey = "Table \"" + missingTableId.ToString() + "\"";
                         else
                             dependency.ObjectKey = "Table \"" + tableName + "\"";
-                        missingTables++;
                     }
                     else
                     {
