@@ -1353,10 +1353,10 @@ namespace NavisionIDE.Tools
         /// This method tries to reads a navision text-block from the TextReader. The block is identified by the first opening bracket.
         /// Syntax of a text block: { "a line of text" \n something } . When this method encounters the "}" character it will stop reading.
         /// </summary>
-        /// <param name="Reader">The Reader.</param>
+        /// <param name="reader">The reader.</param>
         /// <param name="obj">The obj.</param>
         /// <returns></returns>
-        public static string ReadTextBlock(TextReader Reader, NavisionObject obj)
+        public static string ReadTextBlock(TextReader reader, NavisionObject obj)
         {
             // Reads one brace-delimited block from the reader. The first line read must be exactly
             // "{", otherwise the method throws. Inner "{" / "}" lines only change the depth, and
@@ -1369,7 +1369,7 @@ namespace NavisionIDE.Tools
 
             while (!ending)
             {
-                string line = Reader.ReadLine();
+                string line = reader.ReadLine();
 
                 // Always store the text into the objects overall text property
                 obj.ObjectText = obj.ObjectText + line + "\n";
