@@ -1752,21 +1752,21 @@ namespace NavisionIDE.Tools
                 }
                 else
                 {
-                    string txt = line.Trim();
-                    if (txt != "")
+                    string trimmedLine = line.Trim();
+                    if (trimmedLine != "")
                     {
-                        if (txt.Contains("="))
+                        if (trimmedLine.Contains("="))
                         {
                             // The line is split at the first "=", so the value may itself contain
                             // "=".
-                            int pos = txt.IndexOf("=");
-                            string value0 = txt.Substring(0, pos);
-                            string remainder = txt.Substring(pos + 1);
+                            int pos = trimmedLine.IndexOf("=");
+                            string propertyName = trimmedLine.Substring(0, pos);
+                            string remainder = trimmedLine.Substring(pos + 1);
                             // Only one trailing ";" is removed, and then one trailing "}". For
                             // example, "Permissions=TableData 18=r;}" gives "TableData 18=r".
-                            string value1 = remainder.TrimEnd(";".ToCharArray()[0]);
+                            string propertyValue = remainder.TrimEnd(";".ToCharArray()[0]);
 
-                            this.Properties.Add(value0, value1.TrimEnd("}".ToCharArray()[0]));
+                            this.Properties.Add(propertyName, propertyValue.TrimEnd("}".ToCharArray()[0]));
                         }
                     }
                 }
