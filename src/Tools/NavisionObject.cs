@@ -1572,14 +1572,12 @@ namespace NavisionIDE.Tools
                             string[] fieldPars = fieldtext.Trim().Split(";".ToCharArray());
                             NavisionField navisionField = new NavisionField();
 
-                            string numberStr = fieldPars[0].Replace("{", "").Trim();
-
                             string[] elements = fieldPars[0].Split(" ".ToCharArray());
 
                             // The number is taken as the second space-separated word of "{ 1".
                             // This relies on exactly one space after the brace, because a double
                             // space would give an empty word here.
-                            numberStr = elements[1].Trim();
+                            string numberStr = elements[1].Trim();
                             navisionField.FieldId = Convert.ToInt32(numberStr);
 
                             navisionField.FieldName = fieldPars[2].Trim();
