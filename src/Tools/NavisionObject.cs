@@ -1051,9 +1051,9 @@ namespace NavisionIDE.Tools
                         }
                         if (objectFound == null)
                         {
-                            int missingTableId = 0;
-                            if (int.TryParse(objectName, out missingTableId))
-                                dependency.ObjectKey = "Form \"" + missingTableId.ToString() + "\"";
+                            int missingFormId = 0;
+                            if (int.TryParse(objectName, out missingFormId))
+                                dependency.ObjectKey = "Form \"" + missingFormId.ToString() + "\"";
                             else
                                 dependency.ObjectKey = "Form \"" + objectName + "\"";
                         }
@@ -1112,9 +1112,9 @@ namespace NavisionIDE.Tools
                         }
                         if (objectFound == null)
                         {
-                            int missingTableId = 0;
-                            if (int.TryParse(objectName, out missingTableId))
-                                dependency.ObjectKey = "Form \"" + missingTableId.ToString() + "\"";
+                            int missingFormId = 0;
+                            if (int.TryParse(objectName, out missingFormId))
+                                dependency.ObjectKey = "Form \"" + missingFormId.ToString() + "\"";
                             else
                                 dependency.ObjectKey = "Form \"" + objectName + "\"";
                         }
