@@ -593,19 +593,14 @@ namespace NavisionIDE
             diffList.Items.Clear();
 
 
-            DifferenceEngine.DiffList source = null;
-            DifferenceEngine.DiffList destination = null;
-
-
-            source = DifferenceEngine.DiffList.FromStringArray(this.sourceCode.Document.Lines);
-            destination = DifferenceEngine.DiffList.FromStringArray(this.destCode.Document.Lines);
+            DifferenceEngine.DiffList source = DifferenceEngine.DiffList.FromStringArray(this.sourceCode.Document.Lines);
+            DifferenceEngine.DiffList destination = DifferenceEngine.DiffList.FromStringArray(this.destCode.Document.Lines);
 
 
 
-            double seconds = 0;
             DifferenceEngine.DiffEngine engine = new DifferenceEngine.DiffEngine();
 
-            seconds = engine.ProcessDiff(source,destination,_level);
+            double seconds = engine.ProcessDiff(source,destination,_level);
 
 
 
@@ -1520,14 +1515,11 @@ namespace NavisionIDE
                 darr[i] = DestinationList[i];
             }
 
-            DifferenceEngine.DiffList dfls = null;
-            DifferenceEngine.DiffList dfld = null;
-            dfls = DifferenceEngine.DiffList.FromStringArray(sarr);
-            dfld = DifferenceEngine.DiffList.FromStringArray(darr);
-            double seconds = 0;
+            DifferenceEngine.DiffList dfls = DifferenceEngine.DiffList.FromStringArray(sarr);
+            DifferenceEngine.DiffList dfld = DifferenceEngine.DiffList.FromStringArray(darr);
             DifferenceEngine.DiffEngine engine = new DifferenceEngine.DiffEngine();
 
-            seconds = engine.ProcessDiff(dfls, dfld, _level);
+            engine.ProcessDiff(dfls, dfld, _level);
 
 
 
@@ -1659,17 +1651,14 @@ namespace NavisionIDE
             dgv.Columns.Clear();
             dgv.AutoGenerateColumns = false;
 
-            DataGridViewTextBoxColumn dgv_txt = null;
-            DataGridViewImageColumn dgv_img = null;
-
-            dgv_txt = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn dgv_txt = new DataGridViewTextBoxColumn();
             dgv_txt.DataPropertyName = "Id";
             dgv_txt.Name = "No.";
             dgv_txt.ReadOnly = true;
             dgv_txt.SortMode = DataGridViewColumnSortMode.Automatic;
             dgv.Columns.Add(dgv_txt);
 
-            dgv_img = new DataGridViewImageColumn();
+            DataGridViewImageColumn dgv_img = new DataGridViewImageColumn();
             dgv_img.DataPropertyName =
                                     "Image";
             dgv_img.Name = "Status";
@@ -1751,18 +1740,14 @@ namespace NavisionIDE
 
         private ArrayList CompareObjects(NavisionObject source, NavisionObject destination)
         {
-            DifferenceEngine.DiffList dfls = null;
-            DifferenceEngine.DiffList dfld = null;
             // Object text is split on LF only. Any CR stays at the end of each line and takes part
             // in the comparison.
-            dfls = DifferenceEngine.DiffList.FromStringArray(source.ObjectText.Split("\n".ToCharArray()));
-            dfld = DifferenceEngine.DiffList.FromStringArray(destination.ObjectText.Split("\n".ToCharArray()));
-            double seconds = 0;
+            DifferenceEngine.DiffList dfls = DifferenceEngine.DiffList.FromStringArray(source.ObjectText.Split("\n".ToCharArray()));
+            DifferenceEngine.DiffList dfld = DifferenceEngine.DiffList.FromStringArray(destination.ObjectText.Split("\n".ToCharArray()));
             DifferenceEngine.DiffEngine engine = new DifferenceEngine.DiffEngine();
 
-            seconds = engine.ProcessDiff(dfls, dfld, _level);
-            ArrayList reportArray = engine.DiffReport();
-            return reportArray;
+            engine.ProcessDiff(dfls, dfld, _level);
+            return engine.DiffReport();
 
         }
 
