@@ -1776,9 +1776,9 @@ namespace NavisionIDE
 
         private static void ShowAbout()
         {
-            using (NavisionIDE.Tools.AboutBox1 kk = new NavisionIDE.Tools.AboutBox1())
+            using (AboutBox1 aboutBox = new AboutBox1())
             {
-                kk.ShowDialog();
+                aboutBox.ShowDialog();
             }
         }
 
