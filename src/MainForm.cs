@@ -652,7 +652,7 @@ namespace NavisionIDE
 
         private void ApplyDiffListChanges(bool applyToSource, bool applyToDestination)
         {
-            bool First = false;
+            bool first = false;
             
             string s;
             
@@ -660,7 +660,7 @@ namespace NavisionIDE
             {
                 // The destination side is rebuilt only from column 2, which holds destination text
                 // or text copied from the source.
-                First = true;
+                first = true;
                 destCode.Document.Clear();
                 foreach (ListViewItemEx dItem in diffList.Items)
                 {
@@ -672,10 +672,10 @@ namespace NavisionIDE
                     // The first row goes into line 0 of the cleared document and every later row
                     // is appended at the end. The document's lines therefore follow the diff list
                     // order, including the rows left blank on one side.
-                    if (First)
+                    if (first)
                     {
                         destCode.Document[0].Text = s;
-                        First = false;
+                        first = false;
                     }
                     else
                     {
@@ -686,16 +686,16 @@ namespace NavisionIDE
             
             if (applyToSource)
             {
-                First = true;
+                first = true;
                 sourceCode.Document.Clear();
                 foreach (ListViewItemEx sItem in diffList.Items)
                 {
                     s = sItem.SubItems[1].Text;
                     if (s.Length > 0) s = s.Remove(s.Length - 1);
-                    if (First)
+                    if (first)
                     {
                         sourceCode.Document[0].Text = s;
-                        First = false;
+                        first = false;
                     }
                     else
                     {
@@ -989,47 +989,47 @@ namespace NavisionIDE
         private void LookupSourceCode()
         {
             ListViewItemEx lvItem = (ListViewItemEx)this.diffList.FocusedItem;
-            int SourceLineNo = 0;
-            int DestinationLineno = 0;
+            int sourceLineNo = 0;
+            int destinationLineNo = 0;
             if (lvItem.SourceLineNo > 0)
             {
                 // Line numbers beyond the document are clamped to its line count. A side with no
                 // line of its own uses the other side's number.
                 if (sourceCode.Document.Lines.Length > lvItem.SourceLineNo + 1)
                 {
-                    SourceLineNo = lvItem.SourceLineNo;
+                    sourceLineNo = lvItem.SourceLineNo;
                 }
                 else
                 {
-                    SourceLineNo = sourceCode.Document.Lines.Length;
+                    sourceLineNo = sourceCode.Document.Lines.Length;
                 };
             }
             else
             {
-                SourceLineNo = lvItem.DestinationLineNo;
+                sourceLineNo = lvItem.DestinationLineNo;
             };
 
             if (lvItem.DestinationLineNo > 0)
             {
                 if (destCode.Document.Lines.Length > lvItem.DestinationLineNo + 1)
                 {
-                    DestinationLineno = lvItem.DestinationLineNo;
+                    destinationLineNo = lvItem.DestinationLineNo;
                 }
                 else
                 {
-                    DestinationLineno = destCode.Document.Lines.Length;
+                    destinationLineNo = destCode.Document.Lines.Length;
                 }
             }
             else
             {
-                DestinationLineno = lvItem.SourceLineNo;
+                destinationLineNo = lvItem.SourceLineNo;
             }
 
 
             destCode.Caret.MoveAbsoluteHome(false);
             sourceCode.Caret.MoveAbsoluteHome(false);
-            destCode.GotoLine(DestinationLineno);
-            sourceCode.GotoLine(SourceLineNo);
+            destCode.GotoLine(destinationLineNo);
+            sourceCode.GotoLine(sourceLineNo);
             destCode.Caret.MoveEnd(false);
             destCode.Caret.MoveHome(true);
             sourceCode.Caret.MoveEnd(false);
