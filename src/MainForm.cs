@@ -705,57 +705,52 @@ namespace NavisionIDE
             }
         }
         
-        void ShowCompareResults(DifferenceEngine.DiffList source, DifferenceEngine.DiffList destination, ArrayList DiffLines, double seconds)
+        void ShowCompareResults(DifferenceEngine.DiffList source, DifferenceEngine.DiffList destination, ArrayList diffLines, double seconds)
         {
             ListViewItemEx lvItem;
-            int LineNoCount = 1;
-            int SourceLineNo = 1;
-            int DestinationlineNo = 1;
-            foreach (DiffResultSpan drs in DiffLines)
+            int lineNoCount = 1;
+            foreach (DiffResultSpan drs in diffLines)
             {
                 switch (drs.Status)
                 {
                     case DiffResultSpanStatus.DeleteSource:
                         for (int i = 0; i < drs.Length; i++)
                         {
-                            lvItem = new ListViewItemEx(LineNoCount.ToString("00000"));
+                            lvItem = new ListViewItemEx(lineNoCount.ToString("00000"));
 
                             lvItem.BackColor = Color.Red;
                             lvItem.SubItems.Add(((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line);
                             lvItem.SourceLineNo = drs.SourceIndex + i;
                             lvItem.ChangeType = drs.Status;
-                            SourceLineNo++;
                             lvItem.SubItems.Add("");
                             this.diffList.Items.Add(lvItem);
                             sourceUpdates.Add(drs.SourceIndex + i, DiffResultSpanStatus.DeleteSource);
-                            LineNoCount++;
+                            lineNoCount++;
 
                         }
                         break;
                     case DiffResultSpanStatus.NoChange:
                         for (int i = 0; i < drs.Length; i++)
                         {
-                            lvItem = new ListViewItemEx(LineNoCount.ToString("00000"));
+                            lvItem = new ListViewItemEx(lineNoCount.ToString("00000"));
                             lvItem.BackColor = Color.White;
                             
                             lvItem.SourceLineNo = drs.SourceIndex + i;
                             lvItem.DestinationLineNo = drs.DestIndex + i;
-                            string s1 = ((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line;
-                            string s2 = ((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line;
-                            lvItem.SubItems.Add(s1);
-                            lvItem.SubItems.Add(s2);
+                            string sourceLine = ((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line;
+                            string destinationLine = ((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line;
+                            lvItem.SubItems.Add(sourceLine);
+                            lvItem.SubItems.Add(destinationLine);
                             this.diffList.Items.Add(lvItem);
 
-                            SourceLineNo++;
-                            DestinationlineNo++;
                             lvItem.ChangeType = drs.Status;
-                            LineNoCount++;
+                            lineNoCount++;
                         }
                         break;
                     case DiffResultSpanStatus.AddDestination:
                         for (int i = 0; i < drs.Length; i++)
                         {
-                            lvItem = new ListViewItemEx(LineNoCount.ToString("00000"));
+                            lvItem = new ListViewItemEx(lineNoCount.ToString("00000"));
                             lvItem.BackColor = Color.LightGray;
                             lvItem.SubItems.Add("");
                             lvItem.SubItems.Add(((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line);
@@ -763,31 +758,28 @@ namespace NavisionIDE
                             this.diffList.Items.Add(lvItem);
                             lvItem.DestinationLineNo = drs.DestIndex + i;
 
-                            DestinationlineNo++;
                             lvItem.ChangeType = drs.Status;
                             destUpdates.Add(drs.DestIndex + i, DiffResultSpanStatus.AddDestination);
-                            LineNoCount++;
+                            lineNoCount++;
                         }
                         break;
                     case DiffResultSpanStatus.Replace:
                         for (int i = 0; i < drs.Length; i++)
                         {
-                            lvItem = new ListViewItemEx(LineNoCount.ToString("00000"));
+                            lvItem = new ListViewItemEx(lineNoCount.ToString("00000"));
                             lvItem.BackColor = Color.Red;
                             lvItem.SourceLineNo = drs.SourceIndex + i;
                             lvItem.DestinationLineNo = drs.DestIndex + i;
-                            string s1 = ((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line;
-                            string s2 = ((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line;
-                            lvItem.SubItems.Add(s1);
-                            lvItem.SubItems.Add(s2);
+                            string sourceLine = ((TextLine)source.GetByIndex(drs.SourceIndex + i)).Line;
+                            string destinationLine = ((TextLine)destination.GetByIndex(drs.DestIndex + i)).Line;
+                            lvItem.SubItems.Add(sourceLine);
+                            lvItem.SubItems.Add(destinationLine);
                             this.diffList.Items.Add(lvItem);
 
-                            SourceLineNo++;
-                            DestinationlineNo++;
                             lvItem.ChangeType = drs.Status;
                             sourceUpdates.Add(drs.SourceIndex + i, DiffResultSpanStatus.Replace);
                             destUpdates.Add(drs.DestIndex + i, DiffResultSpanStatus.Replace);
-                            LineNoCount++;
+                            lineNoCount++;
                         }
                         break;
                 }
