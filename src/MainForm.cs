@@ -229,18 +229,18 @@ namespace NavisionIDE
 
         void ShowDependenciesPage(TreeNode node)
         {
-            TabPageEx rt = new TabPageEx();
+            TabPageEx tpe = new TabPageEx();
             ViewDependencyDetailsControl dtl = new ViewDependencyDetailsControl();
             dtl.Dock = DockStyle.Fill;
             dtl.SetSyntaxFile(Path.GetDirectoryName(Application.ExecutablePath) + @"\Navision.syn");
             NavisionObject obj = node.Tag as NavisionObject;
-            rt.NavisionSolution = obj.BelongsToSolution;
-            rt.Title = string.Format("Dependency Details for [{0} {1}]", obj.ShortObjectKey, obj.ObjectName);
+            tpe.NavisionSolution = obj.BelongsToSolution;
+            tpe.Title = string.Format("Dependency Details for [{0} {1}]", obj.ShortObjectKey, obj.ObjectName);
             dtl.SetNavisionObject(obj);
             dtl.SetDependencies(obj.Dependencies);
-            rt.Controls.Add(dtl);
-            this.faTabStrip1.Items.Add(rt);
-            this.faTabStrip1.SelectedItem = rt;
+            tpe.Controls.Add(dtl);
+            this.faTabStrip1.Items.Add(tpe);
+            this.faTabStrip1.SelectedItem = tpe;
         }
 
         CodeEditorControl OpenNavisionObjectText(TreeNode node, NavisionObject no)
@@ -299,17 +299,17 @@ namespace NavisionIDE
                 no.TabPageControl = tpx;
                 
                 Ascend.Windows.Forms.GradientCaption
-                    tx = new Ascend.Windows.Forms.GradientCaption();
-                tx.Text = string.Format("{0} {1}: {2}", no.ObjectType, no.ObjectID, no.ObjectName);
-                tx.Dock = DockStyle.Top;
-                tx.AntiAlias = true;
-                tx.Border = new Ascend.Border(2);
-                tx.BorderColor = new Ascend.BorderColor(Color.Navy);
-                tx.Dock = DockStyle.Top;
-                tx.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(186)));
+                    caption = new Ascend.Windows.Forms.GradientCaption();
+                caption.Text = string.Format("{0} {1}: {2}", no.ObjectType, no.ObjectID, no.ObjectName);
+                caption.Dock = DockStyle.Top;
+                caption.AntiAlias = true;
+                caption.Border = new Ascend.Border(2);
+                caption.BorderColor = new Ascend.BorderColor(Color.Navy);
+                caption.Dock = DockStyle.Top;
+                caption.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(186)));
 
-                tpx.Controls.Add(tx);
-                tx.SendToBack();
+                tpx.Controls.Add(caption);
+                caption.SendToBack();
 
                 tpx.Controls.Add(ed);
                 tpx.RelatedNode = node;
@@ -624,9 +624,9 @@ namespace NavisionIDE
 
         private void Compare_CopyToDestination()
         {
-            ListView.SelectedListViewItemCollection lvc = diffList.SelectedItems;
+            ListView.SelectedListViewItemCollection selectedItems = diffList.SelectedItems;
             
-            foreach (ListViewItem lvi in lvc)
+            foreach (ListViewItem lvi in selectedItems)
             {
                 ListViewItemEx sitem = (ListViewItemEx)lvi;
                 // Copying only rewrites the list cell. The editors change only when
@@ -639,9 +639,9 @@ namespace NavisionIDE
 
         private void Compare_CopyToSource()
         {
-            ListView.SelectedListViewItemCollection lvc = diffList.SelectedItems;
+            ListView.SelectedListViewItemCollection selectedItems = diffList.SelectedItems;
 
-            foreach (ListViewItem lvi in lvc)
+            foreach (ListViewItem lvi in selectedItems)
             {
                 ListViewItemEx dItem = (ListViewItemEx)lvi;
                 dItem.SubItems[1].Text = dItem.SubItems[2].Text;
@@ -2568,11 +2568,11 @@ namespace NavisionIDE
                         obj.ParseObjectText();
                         obj.AssignTreeNode(obj.Node);
                     }
-                    NavisionIDE.Tools.FindAndGetAnalyzer aph = new NavisionIDE.Tools.FindAndGetAnalyzer(obj);
-                    aph.Analyze();
+                    NavisionIDE.Tools.FindAndGetAnalyzer analyzer = new NavisionIDE.Tools.FindAndGetAnalyzer(obj);
+                    analyzer.Analyze();
 
                     NavisionIDE.UserControls.ViewAnalyzerOutputControl vao =
-                        new NavisionIDE.UserControls.ViewAnalyzerOutputControl(aph.Result);
+                        new NavisionIDE.UserControls.ViewAnalyzerOutputControl(analyzer.Result);
 
                     TabPageEx tpx = new TabPageEx();
                     tpx.Title = "Analyzer Output";
