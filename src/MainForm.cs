@@ -833,10 +833,10 @@ namespace NavisionIDE
                 return;
             }
 
-            SetObjectAsComparisionSource(node, na);
+            SetObjectAsComparisonSource(node, na);
         }
 
-        void SetObjectAsComparisionSource(TreeNode node, NavisionObject na)
+        void SetObjectAsComparisonSource(TreeNode node, NavisionObject na)
         {
 
             // Only the whole-object text view sets compareSource. Section views leave it null and
@@ -923,11 +923,11 @@ namespace NavisionIDE
                 return;
             }
 
-            SetObjectAsComparisionDestination(node, na);
+            SetObjectAsComparisonDestination(node, na);
             
         }
 
-        void SetObjectAsComparisionDestination(TreeNode node, NavisionObject na)
+        void SetObjectAsComparisonDestination(TreeNode node, NavisionObject na)
         {
             this.compareDestCaption.Text = string.Format("Destination: {0}::{1})", na.BelongsToSolution.SolutionName, na.ObjectName);
             this.compareDestination = null;
@@ -1789,8 +1789,8 @@ namespace NavisionIDE
             {
                 NavisionObject source = sdif.SourceSolution.Objects[sdif.SourceObjectType + sdif.SourceObjectId.ToString("000000000000")];
                 NavisionObject dest = sdif.DestinationSolution.Objects[sdif.DestinationObjectType + sdif.DestinationObjectId.ToString("000000000000")];
-                SetObjectAsComparisionSource(source.Node, source);
-                SetObjectAsComparisionDestination(dest.Node, dest);
+                SetObjectAsComparisonSource(source.Node, source);
+                SetObjectAsComparisonDestination(dest.Node, dest);
                 this.faTabStrip1.SelectedItem = this.comparisionPage;
                 this.RunCompare();
             }
@@ -2359,7 +2359,7 @@ namespace NavisionIDE
             // The dropped object's own node decides which text is shown. That node is usually the
             // object node, so the whole text is loaded.
             NavisionObject obj = (e.Data.GetData(typeof(NavisionIDE.Tools.NavisionObject)) as NavisionIDE.Tools.NavisionObject);
-            SetObjectAsComparisionSource(obj.Node, obj);
+            SetObjectAsComparisonSource(obj.Node, obj);
         }
 
         private void textBox1_DragDrop(object sender, DragEventArgs e)
@@ -2457,7 +2457,7 @@ namespace NavisionIDE
         private void compareSourceCaption_DragDrop(object sender, DragEventArgs e)
         {
             NavisionObject obj = (e.Data.GetData(typeof(NavisionIDE.Tools.NavisionObject)) as NavisionIDE.Tools.NavisionObject);
-            SetObjectAsComparisionSource(obj.Node, obj);
+            SetObjectAsComparisonSource(obj.Node, obj);
 
         }
 
@@ -2474,7 +2474,7 @@ namespace NavisionIDE
         private void compareDestCaption_DragDrop(object sender, DragEventArgs e)
         {
             NavisionObject obj = (e.Data.GetData(typeof(NavisionIDE.Tools.NavisionObject)) as NavisionIDE.Tools.NavisionObject);
-            SetObjectAsComparisionDestination(obj.Node, obj);
+            SetObjectAsComparisonDestination(obj.Node, obj);
 
         }
 
