@@ -1928,7 +1928,7 @@ namespace NavisionIDE
             {
                 ssln.StartPosition = FormStartPosition.CenterParent;
                 ssln.Owner = Application.OpenForms[0];
-                ssln.AvailableSolutions = (solutions as Dictionary<string, NavisionSolution>);
+                ssln.AvailableSolutions = solutions;
                 
                 if (ssln.ShowDialog() == DialogResult.OK)
                 {
@@ -1977,7 +1977,7 @@ namespace NavisionIDE
             {
                 ssln.StartPosition = FormStartPosition.CenterParent;
                 ssln.Owner = Application.OpenForms[0];
-                ssln.AvailableSolutions = (solutions as Dictionary<string, NavisionSolution>);
+                ssln.AvailableSolutions = solutions;
 
                 if (ssln.ShowDialog() == DialogResult.OK)
                 {
@@ -2169,10 +2169,10 @@ namespace NavisionIDE
                     {
                         if (orp.ShowDialog() == DialogResult.OK)
                         {
-                            int NewObjectId = orp.NewObjectId;
+                            int newObjectId = orp.NewObjectId;
                             // Renumbering acts on the current solution, which is the one whose
                             // tree opened the menu.
-                            this.currentSolution.RenumberObject(obj, NewObjectId);
+                            this.currentSolution.RenumberObject(obj, newObjectId);
                             RefreshObjectsLists();
                         }
                     }
@@ -2267,9 +2267,8 @@ namespace NavisionIDE
 
                     // The import uses the encoding named in settings.
                     List<NavisionObject> objs = NavisionIDE.Tools.NavisionObject.ReadObjectsA(fileName, System.Text.Encoding.GetEncoding(settings.TextEncoding), false, true);
-                    foreach (NavisionIDE.Tools.NavisionObject item in objs)
+                    foreach (NavisionObject no in objs)
                     {
-                        NavisionObject no = item;
                         // Every read object starts selected, so the preview dialog can then clear
                         // individual ones.
                         no.Selected = true;
@@ -2278,9 +2277,8 @@ namespace NavisionIDE
                     {
                         if (ipd.ShowDialog() == DialogResult.OK)
                         {
-                            foreach (NavisionObject item in objs)
+                            foreach (NavisionObject no in objs)
                             {
-                                NavisionObject no = item;
                                 if (no.Selected)
                                 {
                                     if (this.currentSolution.Objects.ContainsKey(no.ObjectKey))
