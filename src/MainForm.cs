@@ -1478,40 +1478,38 @@ namespace NavisionIDE
         {
             solutionsDiffList.Clear();
             
-            List<string> SourceList = new List<string>();
-            SourceList.Clear();
-            List<string> DestinationList = new List<string>();
-            DestinationList.Clear();
+            List<string> sourceList = new List<string>();
+            List<string> destinationList = new List<string>();
             foreach (string key in source.Objects.Keys)
             {
                 NavisionObject obj = source.Objects[key];
                 // Each object becomes one "type,id" line, so the diff engine matches objects by
                 // type and number rather than by content. The Split on a comma below depends on
                 // this exact format.
-                SourceList.Add(string.Format("{0},{1}",obj.ObjectType, obj.ObjectID));
+                sourceList.Add(string.Format("{0},{1}",obj.ObjectType, obj.ObjectID));
             }
             foreach (string key in destination.Objects.Keys)
             {
                 NavisionObject obj = destination.Objects[key];
-                DestinationList.Add(string.Format("{0},{1}", obj.ObjectType, obj.ObjectID));
+                destinationList.Add(string.Format("{0},{1}", obj.ObjectType, obj.ObjectID));
             }
-            string[] sarr = new string[SourceList.Count];
-            string[] darr = new string[DestinationList.Count];
+            string[] sarr = new string[sourceList.Count];
+            string[] darr = new string[destinationList.Count];
             
-            for (int i = 0; i < SourceList.Count; i++)
+            for (int i = 0; i < sourceList.Count; i++)
             {
-                sarr[i] = SourceList[i];
+                sarr[i] = sourceList[i];
             }
-            for (int i = 0; i < DestinationList.Count; i++)
+            for (int i = 0; i < destinationList.Count; i++)
             {
-                darr[i] = DestinationList[i];
+                darr[i] = destinationList[i];
             }
 
-            DifferenceEngine.DiffList dfls = DifferenceEngine.DiffList.FromStringArray(sarr);
-            DifferenceEngine.DiffList dfld = DifferenceEngine.DiffList.FromStringArray(darr);
+            DifferenceEngine.DiffList sourceDiffList = DifferenceEngine.DiffList.FromStringArray(sarr);
+            DifferenceEngine.DiffList destinationDiffList = DifferenceEngine.DiffList.FromStringArray(darr);
             DifferenceEngine.DiffEngine engine = new DifferenceEngine.DiffEngine();
 
-            engine.ProcessDiff(dfls, dfld, _level);
+            engine.ProcessDiff(sourceDiffList, destinationDiffList, _level);
 
 
 
@@ -1531,7 +1529,7 @@ namespace NavisionIDE
                             sd.DiffType = SolutionDiffStatus.NotExistsInDestination;
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
-                            sourceItem = dfls.GetByIndex(drs.SourceIndex + i);
+                            sourceItem = sourceDiffList.GetByIndex(drs.SourceIndex + i);
                             string[] k = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
                             sd.SourceObjectType = k[0];
                             sd.SourceObjectId = Convert.ToInt32(k[1]);
@@ -1553,12 +1551,12 @@ namespace NavisionIDE
                             sd.DiffType = SolutionDiffStatus.NoChange;
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
-                            sourceItem = dfls.GetByIndex(drs.SourceIndex + i);
+                            sourceItem = sourceDiffList.GetByIndex(drs.SourceIndex + i);
                             string[] k = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
                             sd.SourceObjectType = k[0];
                             sd.SourceObjectId = Convert.ToInt32(k[1]);
                             sd.SourceObjectName = source.Objects[sd.SourceObjectType + sd.SourceObjectId.ToString("000000000000")].ObjectName;
-                            destItem = dfld.GetByIndex(drs.DestIndex + i);
+                            destItem = destinationDiffList.GetByIndex(drs.DestIndex + i);
                             k = ((TextLine)destItem).Line.Split(",".ToCharArray());
                             sd.DestinationObjectType = k[0];
                             sd.DestinationObjectId = Convert.ToInt32(k[1]);
@@ -1591,7 +1589,7 @@ namespace NavisionIDE
                             
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
-                            destItem = dfld.GetByIndex(drs.DestIndex + i);
+                            destItem = destinationDiffList.GetByIndex(drs.DestIndex + i);
                             string[] k = ((TextLine)destItem).Line.Split(",".ToCharArray());
                             sd.DestinationObjectType = k[0];
                             sd.DestinationObjectId = Convert.ToInt32(k[1]);
@@ -1610,7 +1608,7 @@ namespace NavisionIDE
                             sd.DiffType = SolutionDiffStatus.NotExistsInDestination;
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
-                            sourceItem = dfls.GetByIndex(drs.SourceIndex + i);
+                            sourceItem = sourceDiffList.GetByIndex(drs.SourceIndex + i);
                             string[] k = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
                             sd.SourceObjectType = k[0];
                             sd.SourceObjectId = Convert.ToInt32(k[1]);
@@ -1626,7 +1624,7 @@ namespace NavisionIDE
                             sd.DiffType = SolutionDiffStatus.NotExistsInSource;
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
-                            destItem = dfld.GetByIndex(drs.DestIndex + i);
+                            destItem = destinationDiffList.GetByIndex(drs.DestIndex + i);
                             k = ((TextLine)destItem).Line.Split(",".ToCharArray());
                             sd.DestinationObjectType = k[0];
                             sd.DestinationObjectId = Convert.ToInt32(k[1]);
@@ -1734,11 +1732,11 @@ namespace NavisionIDE
         {
             // Object text is split on LF only. Any CR stays at the end of each line and takes part
             // in the comparison.
-            DifferenceEngine.DiffList dfls = DifferenceEngine.DiffList.FromStringArray(source.ObjectText.Split("\n".ToCharArray()));
-            DifferenceEngine.DiffList dfld = DifferenceEngine.DiffList.FromStringArray(destination.ObjectText.Split("\n".ToCharArray()));
+            DifferenceEngine.DiffList sourceDiffList = DifferenceEngine.DiffList.FromStringArray(source.ObjectText.Split("\n".ToCharArray()));
+            DifferenceEngine.DiffList destinationDiffList = DifferenceEngine.DiffList.FromStringArray(destination.ObjectText.Split("\n".ToCharArray()));
             DifferenceEngine.DiffEngine engine = new DifferenceEngine.DiffEngine();
 
-            engine.ProcessDiff(dfls, dfld, _level);
+            engine.ProcessDiff(sourceDiffList, destinationDiffList, _level);
             return engine.DiffReport();
 
         }
@@ -1821,13 +1819,13 @@ namespace NavisionIDE
         private void mniClearResults_Click(object sender, EventArgs e)
         {
             solutionsDiffList.Clear();
-            BindingListView<SolutionsDiff> f = 
+            BindingListView<SolutionsDiff> view = 
                 dataGridView1.DataSource as BindingListView<SolutionsDiff>;
             dataGridView1.DataSource=null;
             // Clearing the view's source list empties the results after the grid has been unbound;
             // before the first compare no view is bound.
-            if (f != null)
-                f.DataSource.Clear();
+            if (view != null)
+                view.DataSource.Clear();
         }
 
         private void splitContainer2_Panel2_Resize(object sender, EventArgs e)
@@ -2480,8 +2478,8 @@ namespace NavisionIDE
         {
             if (dataGridView1.DataSource==null)
                 return;
-            BindingListView<SolutionsDiff> f = dataGridView1.DataSource as BindingListView<SolutionsDiff>;
-            f.RemoveFilter();
+            BindingListView<SolutionsDiff> view = dataGridView1.DataSource as BindingListView<SolutionsDiff>;
+            view.RemoveFilter();
         }
 
         private void btnSaveDestinationChanges_Click(object sender, EventArgs e)
