@@ -1061,9 +1061,9 @@ namespace NavisionIDE
             tpe.Title = currentSolution.SolutionName + " Objects List";
             tpe.NavisionSolution = currentSolution;
             
-            ContextMenuStrip wsfContextMenuStrip = new ContextMenuStrip();
-            MenuManager.CloneMenuStrip(this.objectContextMenuStrip, wsfContextMenuStrip);
-            NavisionIDE.UserControls.SolutionObjectsListControl slc = new NavisionIDE.UserControls.SolutionObjectsListControl(currentSolution, wsfContextMenuStrip);
+            ContextMenuStrip listContextMenuStrip = new ContextMenuStrip();
+            MenuManager.CloneMenuStrip(this.objectContextMenuStrip, listContextMenuStrip);
+            NavisionIDE.UserControls.SolutionObjectsListControl slc = new NavisionIDE.UserControls.SolutionObjectsListControl(currentSolution, listContextMenuStrip);
             slc.Dock = DockStyle.Fill;
             tpe.Controls.Add(slc);
             this.faTabStrip1.Items.Add(tpe);
@@ -1399,8 +1399,7 @@ namespace NavisionIDE
             }
             else if (key == (Keys.Control | Keys.Space | Keys.RButton))
             {
-                FATabStripItem selectedTab;
-                selectedTab = this.faTabStrip1.SelectedItem;
+                FATabStripItem selectedTab = this.faTabStrip1.SelectedItem;
                 idx = this.faTabStrip1.Items.IndexOf(selectedTab);
                 if (idx < this.faTabStrip1.Items.Count - 1)
                 {
@@ -1410,8 +1409,7 @@ namespace NavisionIDE
             }
             else if (key == (Keys.Control | Keys.Space | Keys.LButton))
             {
-                FATabStripItem selectedTab;
-                selectedTab = this.faTabStrip1.SelectedItem;
+                FATabStripItem selectedTab = this.faTabStrip1.SelectedItem;
                 idx = this.faTabStrip1.Items.IndexOf(selectedTab);
 
                 if (idx > 0)
