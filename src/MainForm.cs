@@ -1528,9 +1528,9 @@ namespace NavisionIDE
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
                             sourceItem = sourceDiffList.GetByIndex(drs.SourceIndex + i);
-                            string[] k = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
-                            sd.SourceObjectType = k[0];
-                            sd.SourceObjectId = Convert.ToInt32(k[1]);
+                            string[] typeAndId = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
+                            sd.SourceObjectType = typeAndId[0];
+                            sd.SourceObjectId = Convert.ToInt32(typeAndId[1]);
                             // Solution objects are keyed by type plus the ID padded to twelve
                             // digits. For example, type "Table" with ID 18 gives
                             // "Table000000000018". Every lookup in this file must build the key
@@ -1550,14 +1550,14 @@ namespace NavisionIDE
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
                             sourceItem = sourceDiffList.GetByIndex(drs.SourceIndex + i);
-                            string[] k = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
-                            sd.SourceObjectType = k[0];
-                            sd.SourceObjectId = Convert.ToInt32(k[1]);
+                            string[] typeAndId = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
+                            sd.SourceObjectType = typeAndId[0];
+                            sd.SourceObjectId = Convert.ToInt32(typeAndId[1]);
                             sd.SourceObjectName = source.Objects[sd.SourceObjectType + sd.SourceObjectId.ToString("000000000000")].ObjectName;
                             destItem = destinationDiffList.GetByIndex(drs.DestIndex + i);
-                            k = ((TextLine)destItem).Line.Split(",".ToCharArray());
-                            sd.DestinationObjectType = k[0];
-                            sd.DestinationObjectId = Convert.ToInt32(k[1]);
+                            typeAndId = ((TextLine)destItem).Line.Split(",".ToCharArray());
+                            sd.DestinationObjectType = typeAndId[0];
+                            sd.DestinationObjectId = Convert.ToInt32(typeAndId[1]);
                             sd.DestinationObjectName = destination.Objects[sd.DestinationObjectType + sd.DestinationObjectId.ToString("000000000000")].ObjectName;
 
                             // Objects that match by type and ID are compared line by line. The
@@ -1588,9 +1588,9 @@ namespace NavisionIDE
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
                             destItem = destinationDiffList.GetByIndex(drs.DestIndex + i);
-                            string[] k = ((TextLine)destItem).Line.Split(",".ToCharArray());
-                            sd.DestinationObjectType = k[0];
-                            sd.DestinationObjectId = Convert.ToInt32(k[1]);
+                            string[] typeAndId = ((TextLine)destItem).Line.Split(",".ToCharArray());
+                            sd.DestinationObjectType = typeAndId[0];
+                            sd.DestinationObjectId = Convert.ToInt32(typeAndId[1]);
                             sd.DestinationObjectName = destination.Objects[sd.DestinationObjectType + sd.DestinationObjectId.ToString("000000000000")].ObjectName;
                             
                             sd.Image = this.images.Images[17].Clone() as Image;
@@ -1607,9 +1607,9 @@ namespace NavisionIDE
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
                             sourceItem = sourceDiffList.GetByIndex(drs.SourceIndex + i);
-                            string[] k = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
-                            sd.SourceObjectType = k[0];
-                            sd.SourceObjectId = Convert.ToInt32(k[1]);
+                            string[] typeAndId = ((TextLine)sourceItem).Line.Split(",".ToCharArray());
+                            sd.SourceObjectType = typeAndId[0];
+                            sd.SourceObjectId = Convert.ToInt32(typeAndId[1]);
                             sd.SourceObjectName = source.Objects[sd.SourceObjectType + sd.SourceObjectId.ToString("000000000000")].ObjectName;
                             // A Replace span yields two rows, one for the source object and one
                             // for the destination object. lineCount therefore advances twice per
@@ -1623,9 +1623,9 @@ namespace NavisionIDE
                             sd.SourceSolution = source;
                             sd.DestinationSolution = destination;
                             destItem = destinationDiffList.GetByIndex(drs.DestIndex + i);
-                            k = ((TextLine)destItem).Line.Split(",".ToCharArray());
-                            sd.DestinationObjectType = k[0];
-                            sd.DestinationObjectId = Convert.ToInt32(k[1]);
+                            typeAndId = ((TextLine)destItem).Line.Split(",".ToCharArray());
+                            sd.DestinationObjectType = typeAndId[0];
+                            sd.DestinationObjectId = Convert.ToInt32(typeAndId[1]);
                             sd.DestinationObjectName = destination.Objects[sd.DestinationObjectType + sd.DestinationObjectId.ToString("000000000000")].ObjectName;
                             sd.Image = this.images.Images[17].Clone() as Image;
                             solutionsDiffList.Add(lineCount, sd);
@@ -1858,9 +1858,7 @@ namespace NavisionIDE
             {
                 if (ctm is NavisionIDE.UserControls.SolutionObjectsListControl)
                 {
-                    NavisionIDE.UserControls.SolutionObjectsListControl sc =
-                        (ctm as NavisionIDE.UserControls.SolutionObjectsListControl);
-                    sc.UnassignObjectMenu();
+                    (ctm as NavisionIDE.UserControls.SolutionObjectsListControl).UnassignObjectMenu();
                 }
             }
         }
