@@ -47,7 +47,7 @@ namespace NavisionIDE
             this.images = new System.Windows.Forms.ImageList(this.components);
             this.gradientCaption1 = new Ascend.Windows.Forms.GradientCaption();
             this.faTabStrip1 = new FarsiLibrary.Win.FATabStrip();
-            this.comparisionPage = new FarsiLibrary.Win.FATabStripItem();
+            this.comparisonPage = new FarsiLibrary.Win.FATabStripItem();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.splitContainer3 = new System.Windows.Forms.SplitContainer();
             this.sourceCode = new Fireball.Windows.Forms.CodeEditorControl();
@@ -82,7 +82,7 @@ namespace NavisionIDE
             this.toolStripButton5 = new System.Windows.Forms.ToolStripButton();
             this.compareQualityCombo = new System.Windows.Forms.ToolStripComboBox();
             this.goToNextChangeButton = new System.Windows.Forms.ToolStripButton();
-            this.solutionsComparitionPage = new FarsiLibrary.Win.FATabStripItem();
+            this.solutionsComparisonPage = new FarsiLibrary.Win.FATabStripItem();
             this.panel1 = new System.Windows.Forms.Panel();
             this.splitContainer4 = new System.Windows.Forms.SplitContainer();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
@@ -155,7 +155,7 @@ namespace NavisionIDE
             this.solutionsTreeMenu.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.faTabStrip1)).BeginInit();
             this.faTabStrip1.SuspendLayout();
-            this.comparisionPage.SuspendLayout();
+            this.comparisonPage.SuspendLayout();
             this.splitContainer2.Panel1.SuspendLayout();
             this.splitContainer2.Panel2.SuspendLayout();
             this.splitContainer2.SuspendLayout();
@@ -166,7 +166,7 @@ namespace NavisionIDE
             this.toolStrip4.SuspendLayout();
             this.compResultsListMenu.SuspendLayout();
             this.toolStrip2.SuspendLayout();
-            this.solutionsComparitionPage.SuspendLayout();
+            this.solutionsComparisonPage.SuspendLayout();
             this.panel1.SuspendLayout();
             this.splitContainer4.Panel1.SuspendLayout();
             this.splitContainer4.SuspendLayout();
@@ -383,23 +383,23 @@ namespace NavisionIDE
             this.faTabStrip1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.faTabStrip1.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.faTabStrip1.Items.AddRange(new FarsiLibrary.Win.FATabStripItem[] {
-            this.comparisionPage,
-            this.solutionsComparitionPage});
+            this.comparisonPage,
+            this.solutionsComparisonPage});
             this.faTabStrip1.Location = new System.Drawing.Point(0, 0);
             this.faTabStrip1.Name = "faTabStrip1";
-            this.faTabStrip1.SelectedItem = this.solutionsComparitionPage;
+            this.faTabStrip1.SelectedItem = this.solutionsComparisonPage;
             this.faTabStrip1.Size = new System.Drawing.Size(661, 555);
             this.faTabStrip1.TabIndex = 1;
             this.faTabStrip1.TabStripItemClosing += new FarsiLibrary.Win.TabStripItemClosingHandler(this.faTabStrip1_TabStripItemClosing);
             this.faTabStrip1.TabStripItemSelectionChanged += new FarsiLibrary.Win.TabStripItemChangedHandler(this.faTabStrip1_TabStripItemSelectionChanged);
             // 
-            // comparisionPage
+            // comparisonPage
             // 
-            this.comparisionPage.Controls.Add(this.splitContainer2);
-            this.comparisionPage.IsDrawn = true;
-            this.comparisionPage.Name = "comparisionPage";
-            this.comparisionPage.TabIndex = 0;
-            this.comparisionPage.Title = "Compare";
+            this.comparisonPage.Controls.Add(this.splitContainer2);
+            this.comparisonPage.IsDrawn = true;
+            this.comparisonPage.Name = "comparisonPage";
+            this.comparisonPage.TabIndex = 0;
+            this.comparisonPage.Title = "Compare";
             // 
             // splitContainer2
             // 
@@ -806,14 +806,14 @@ namespace NavisionIDE
             this.goToNextChangeButton.Text = "Go to next";
             this.goToNextChangeButton.Click += new System.EventHandler(this.toolStripButton6_Click_1);
             // 
-            // solutionsComparitionPage
+            // solutionsComparisonPage
             // 
-            this.solutionsComparitionPage.Controls.Add(this.panel1);
-            this.solutionsComparitionPage.IsDrawn = true;
-            this.solutionsComparitionPage.Name = "solutionsComparitionPage";
-            this.solutionsComparitionPage.Selected = true;
-            this.solutionsComparitionPage.TabIndex = 1;
-            this.solutionsComparitionPage.Title = "Solutions Compare";
+            this.solutionsComparisonPage.Controls.Add(this.panel1);
+            this.solutionsComparisonPage.IsDrawn = true;
+            this.solutionsComparisonPage.Name = "solutionsComparisonPage";
+            this.solutionsComparisonPage.Selected = true;
+            this.solutionsComparisonPage.TabIndex = 1;
+            this.solutionsComparisonPage.Title = "Solutions Compare";
             // 
             // panel1
             // 
@@ -1362,7 +1362,7 @@ namespace NavisionIDE
             this.solutionsTreeMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.faTabStrip1)).EndInit();
             this.faTabStrip1.ResumeLayout(false);
-            this.comparisionPage.ResumeLayout(false);
+            this.comparisonPage.ResumeLayout(false);
             this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel2.ResumeLayout(false);
             this.splitContainer2.Panel2.PerformLayout();
@@ -1379,7 +1379,7 @@ namespace NavisionIDE
             this.compResultsListMenu.ResumeLayout(false);
             this.toolStrip2.ResumeLayout(false);
             this.toolStrip2.PerformLayout();
-            this.solutionsComparitionPage.ResumeLayout(false);
+            this.solutionsComparisonPage.ResumeLayout(false);
             this.panel1.ResumeLayout(false);
             this.splitContainer4.Panel1.ResumeLayout(false);
             this.splitContainer4.Panel1.PerformLayout();
@@ -1463,7 +1463,7 @@ namespace NavisionIDE
         private System.Windows.Forms.ToolStripStatusLabel solutionStatusLabel;
         private Ascend.Windows.Forms.GradientCaption gradientCaption1;
         private FarsiLibrary.Win.FATabStrip faTabStrip1;
-        private FarsiLibrary.Win.FATabStripItem comparisionPage;
+        private FarsiLibrary.Win.FATabStripItem comparisonPage;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private System.Windows.Forms.SplitContainer splitContainer3;
         private Fireball.Windows.Forms.CodeEditorControl sourceCode;
@@ -1486,7 +1486,7 @@ namespace NavisionIDE
         private System.Windows.Forms.ToolStripButton btnSaveAllSolutions;
         private System.Windows.Forms.ImageList images;
         private Ascend.Windows.Forms.NavigationPane solutionNavigator;
-        private FarsiLibrary.Win.FATabStripItem solutionsComparitionPage;
+        private FarsiLibrary.Win.FATabStripItem solutionsComparisonPage;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.SplitContainer splitContainer4;
         private System.Windows.Forms.ToolStrip toolStrip3;

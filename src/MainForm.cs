@@ -1270,7 +1270,7 @@ namespace NavisionIDE
             // states.
             CurrentSolution = ((TabPageEx)e.Item).NavisionSolution;
             // The compare page has no related node, so the tree is synced only for other tabs.
-            if (e.Item != comparisionPage)
+            if (e.Item != comparisonPage)
             {
                 TabPageEx ete = (TabPageEx)e.Item;
                 currentSolution.SolutionTree.Show();
@@ -1787,7 +1787,7 @@ namespace NavisionIDE
                 NavisionObject dest = sdif.DestinationSolution.Objects[sdif.DestinationObjectType + sdif.DestinationObjectId.ToString("000000000000")];
                 SetObjectAsComparisonSource(source.Node, source);
                 SetObjectAsComparisonDestination(dest.Node, dest);
-                this.faTabStrip1.SelectedItem = this.comparisionPage;
+                this.faTabStrip1.SelectedItem = this.comparisonPage;
                 this.RunCompare();
             }
         }
@@ -1838,7 +1838,7 @@ namespace NavisionIDE
         {
             // The object compare page and the solutions compare page are fixed and can never be
             // closed.
-            if (e.Item == this.comparisionPage || e.Item == this.solutionsComparitionPage)
+            if (e.Item == this.comparisonPage || e.Item == this.solutionsComparisonPage)
             {
                 e.Cancel = true;
                 return;
@@ -2071,7 +2071,7 @@ namespace NavisionIDE
                 obj.ParseObjectText();
                 obj.AssignTreeNode(obj.Node);
             }
-            obj.FindDependecies(true);
+            obj.FindDependencies(true);
             if (obj.Dependencies.Count > 0)
             {
                 // The node is inserted at index 0 so it sits above the object's section nodes. Its
@@ -2260,7 +2260,7 @@ namespace NavisionIDE
                     string fileName = openFileDialog1.FileName;
 
                     // The import uses the encoding named in settings.
-                    List<NavisionObject> objs = NavisionIDE.Tools.NavisionObject.ReadObjectsA(fileName, System.Text.Encoding.GetEncoding(settings.TextEncoding), false, true);
+                    List<NavisionObject> objs = NavisionIDE.Tools.NavisionObject.ReadObjects(fileName, System.Text.Encoding.GetEncoding(settings.TextEncoding), false, true);
                     foreach (NavisionObject no in objs)
                     {
                         // Every read object starts selected, so the preview dialog can then clear

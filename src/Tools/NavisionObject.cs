@@ -615,16 +615,16 @@ namespace NavisionIDE.Tools
         /// Examines the object's object text and tries to establish the objects in the "Dependencies" 
         /// list. 
         /// </summary>
-        public void FindDependecies()
+        public void FindDependencies()
         {
-            FindDependecies(false);
+            FindDependencies(false);
         }
 
         /// <summary>
         /// Examines the object's object text and tries to establish the objects in the "Dependencies" 
         /// list. 
         /// </summary>
-        public void FindDependecies(bool showProgressDialog)
+        public void FindDependencies(bool showProgressDialog)
         {
             // isTableRelation carries state across lines. A TableRelation property can continue on
             // following lines that start with "ELSE IF", and each such line names another table
@@ -2313,7 +2313,7 @@ namespace NavisionIDE.Tools
         /// Reads every object in an export file into a list. Each object is read by its header line
         /// and the brace block that follows it, and is either fully parsed or quick-loaded.
         /// </summary>
-        public static List<NavisionObject> ReadObjectsA(TextReader reader, bool quickLoad, bool showProgressDialog)
+        public static List<NavisionObject> ReadObjects(TextReader reader, bool quickLoad, bool showProgressDialog)
         {
             // The lines are first collected in a buffer that grows 16384 entries at a time rather
             // than one line at a time, and it is cut to the exact count afterwards.
@@ -2418,13 +2418,13 @@ namespace NavisionIDE.Tools
             return objectsList;
         }
 
-        public static List<NavisionObject> ReadObjectsA(string fileName, Encoding encoding, bool quickLoad, bool showProgressDialog)
+        public static List<NavisionObject> ReadObjects(string fileName, Encoding encoding, bool quickLoad, bool showProgressDialog)
         {
             // The stream is disposed after the whole file has been read, because the overload
             // above reads all lines before it parses.
             using (StreamReader sr = new StreamReader(fileName, encoding))
             {
-                return ReadObjectsA(sr, quickLoad, showProgressDialog);
+                return ReadObjects(sr, quickLoad, showProgressDialog);
             }
         }
 

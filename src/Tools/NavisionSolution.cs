@@ -447,7 +447,7 @@ namespace NavisionIDE.Tools
             {
                 // One file may hold several objects; each is added under its ObjectKey and a key
                 // that is already present makes Add throw, after the file is closed.
-                List<NavisionObject> newObjects = NavisionObject.ReadObjectsA(tr, quickLoad, false);
+                List<NavisionObject> newObjects = NavisionObject.ReadObjects(tr, quickLoad, false);
 
                 foreach (NavisionObject n in newObjects)
                 {
@@ -628,7 +628,7 @@ namespace NavisionIDE.Tools
                 }
 
 
-                n.FindDependecies();
+                n.FindDependencies();
                 foreach (ObjectDependency dep in n.Dependencies.Values)
                 {
                     // Dependencies that were not resolved to an object have a null DependsOnObject

@@ -41,7 +41,7 @@ namespace NavisionIDE
         /// </summary>
         public void SetDependencies(SortedDictionary<string, ObjectDependency> dependencies)
         {
-            // FindDependecies counts the lines of the object text split on "\n" from 1, so line
+            // FindDependencies counts the lines of the object text split on "\n" from 1, so line
             // number n is element n - 1 here and row n - 1 in the editor.
             String[] lines = navisionObject.ObjectText.Split("\n".ToCharArray());
             ListViewItem item;

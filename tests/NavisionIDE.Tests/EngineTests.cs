@@ -43,7 +43,7 @@ namespace NavisionIDE.Tests
             NavisionSolution solution = SolutionOnDisk("Dependencies", true, "Combined50010-50012.txt", "P4_tablerelation.txt");
             NavisionObject table = solution.Objects["Table000000050094"];
 
-            table.FindDependecies();
+            table.FindDependencies();
 
             // Sample Setup is used by number (Record 50010) and by name (TableRelation="Sample Setup").
             Assert.Equal(new[] { "Table \"Customer\"", "Table \"Item\"", "Table \"Vendor\"", "Table50010" }, table.Dependencies.Keys);

@@ -56,7 +56,7 @@ namespace NavisionIDE.Tests
             solution.InitTreeNodes();
             foreach (string dataFile in dataFiles)
             {
-                foreach (NavisionObject no in NavisionObject.ReadObjectsA(DataFile(dataFile), Encoding.GetEncoding(solution.TextEncoding), false, showProgressDialog))
+                foreach (NavisionObject no in NavisionObject.ReadObjects(DataFile(dataFile), Encoding.GetEncoding(solution.TextEncoding), false, showProgressDialog))
                 {
                     solution.Objects.Add(no.ObjectKey, no);
                     no.BelongsToSolution = solution;

@@ -290,7 +290,7 @@ namespace NavisionIDE.Tests
             CodeEditorControl sourceCode = (CodeEditorControl)Ui.Get(form, "sourceCode");
             CodeEditorControl destCode = (CodeEditorControl)Ui.Get(form, "destCode");
             ListView diffList = (ListView)Ui.Get(form, "diffList");
-            Tabs(form).SelectedItem = (FATabStripItem)Ui.Get(form, "comparisionPage");
+            Tabs(form).SelectedItem = (FATabStripItem)Ui.Get(form, "comparisonPage");
 
             ClickTreeMenu(form, oldTable.Node, "setAsSourceToolStripMenuItem");
             ClickTreeMenu(form, newTable.Node, "setAsDestinationToolStripMenuItem");
